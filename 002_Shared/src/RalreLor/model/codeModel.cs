@@ -1,0 +1,13 @@
+namespace RalreLor.model
+{
+    public class codeModel
+    {
+        public string en;
+
+        public string zh;
+
+        public string locale;
+
+        public int code;
+    }
+}

@@ -1,0 +1,8 @@
+namespace RalreLor.model
+{
+    public class deviceModel
+    {
+        public int id { get; set; }
+        public string name { get; set; }
+    }
+}

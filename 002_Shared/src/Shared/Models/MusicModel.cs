@@ -1,0 +1,6 @@
+namespace Shared.Models
+{
+	public class MusicModel
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace Shared.Models
+{
+	public class broadcast_message : shared_message
+	{
+		public fs_broadcast properties;
+	}
+}

@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+
+namespace Shared.Models
+{
+    /// <summary>
+    /// An int id followed by a Data block of any length.
+    /// </summary>
+    public class wsMessage_PeriodTime : wsMessage
+    {
+        public int id;  //如果是server发给broker的id=0, 如果是broker发server的，id=devid
+        public byte[] Data;
+
+        public override byte[] ToByte() { return ToByte(true); }
+
+        public byte[] ToByte(bool autoSum)
+        {
+            List<byte> list = new List<byte>();
+            list.AddRange(base.ToByte());
+            list.AddRange(BitConverter.GetBytes(id));
+            // Null or empty Data is skipped, so the payload can be just the 4-byte id.
+            if (Data != null && Data.Length > 0)
+            {
+                list.AddRange(Data);
+            }
+            list.AddRange(TailToByte(list, true));
+            return list.ToArray();
+        }
+        public override void FromByte(byte[] buf)
+        {
+            base.FromByte(buf);
+            int index = headSize;
+            // Data length is the header Length minus the head and 6 bytes. A negative result
+            // leaves Data untouched, and an oversized result throws.
+            int payloadLength = head.Length - headSize - 6;
+            id = BitConverter.ToInt32(buf, index);
+            index += 4;
+            if (payloadLength >= 0)
+            {
+                if (payloadLength > buf.Length - index)
+                    throw new ArgumentException("Payload length exceeds buffer length.", nameof(buf));
+                Data = new byte[payloadLength];
+                Array.Copy(buf, index, Data, 0, Data.Length);
+            }
+            TailFromByte(buf, index);
+        }
+    }
+}
