@@ -1,6 +1,5 @@
 using Accord.Video.FFMPEG;
 using FFmpeg.AutoGen;
-using RalreLor.common;
 using RalreLor.DB;
 using RalreLor.model;
 using RalreLor.socket;

@@ -6,7 +6,6 @@ using RalreLor.socket;
 using Microsoft.Win32;
 using Shared.Models;
 using SuperSocket.ClientEngine;
-using SuperSocket.SocketBase;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -23,35 +22,6 @@ namespace RalreLor
 {
     public partial class SplitMain : Form
     {
-        /// <summary>
-        /// 当前选择单元格
-        /// </summary>
-        DataGridViewCell CurrentCell;
-        
-        private ListBox lib_Media;
-        private TabControl tabControl1;
-        private Label lab_deviceCount;
-        private TabPage tabPage2;
-        private myButtonCheckTest.myButtonCheck chx_Search;
-        private TextBox txt_FileName;
-        private ButtonEx btn_AddMedia;
-        private TextBox txt_Bluetooth;
-        private TabControl tbc_SpliceFrameWork;
-
-        private int CurrentRowIndex;
-        private int CurrentColumnIndex;
-        public Queue<fs_broadcast> queueBroad;
-
-        public int lang = 0;
-        private int dataGridViewSelectItemIndex;
-
-        public static string CurrentSn = string.Empty;
-        public static List<string> listCurrentSn = new List<string>();
-        /// <summary>
-        /// 客户机列表
-        /// </summary>
-        public static List<wsDeviceClient> wsDc = new List<wsDeviceClient>();
-        public static bool IpAgain = false;
 
         /// <summary>
         /// 删除
@@ -508,7 +478,7 @@ namespace RalreLor
         private void cbx_Search_CheckedChanged(object sender, EventArgs e)
         {
             // Checking the box turns SSDP discovery broadcasting on, and unchecking turns it off.
-            SsdpBroadcast.CreateInstrance().SendBroadcast = chx_Search.Checked;
+            SsdpBroadcast.CreateInstrance().SendBroadcast = cbx_Search.Checked;
         }
 
         private void button2_Click(object sender, EventArgs e)

@@ -1,6 +1,5 @@
 using Accord.Video;
 using Accord.Video.FFMPEG;
-using RalreLor.Communication;
 using RalreLor.DB;
 using RalreLor.helper;
 using RalreLor.model;
@@ -766,7 +765,7 @@ namespace RalreLor
 
         private void 拼接计算器ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            SpliceTools ss = new SpliceTools();
+            CalculationSplit ss = new CalculationSplit();
             ss.ShowDialog();
         }
 

@@ -3,25 +3,19 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using RalreLor.Properties;
 using System.IO;
-using Shared.SocketMeeage;
 using System.Net.Sockets;
 using Shared.Model;
 using Newtonsoft.Json;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography;
-using RalreLor.dbHelper;
-using SuperWebSocket;
 using WebSocket4Net;
 using Shared.Model.split;
 using Newtonsoft.Json.Linq;
 using System.Drawing.Drawing2D;
 using RalreLor.model;
 using System.Web;
-using RalreLor.Json;
 using Microsoft.SqlServer.Server;
 using Accord.Video.FFMPEG;
-using RalreLor.JsonCe;
-using Calvotor.SplitScreen;
 
 namespace RalreLor
 {

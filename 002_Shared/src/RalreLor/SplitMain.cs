@@ -33,7 +33,7 @@ namespace RalreLor
 
         private DataGridViewCell CurrentCell;//记录上一次点击的Cell
 
-        private MrWebSocket mrWs = null;
+        private WSocketClient mrWs = null;
         /// <summary>
         /// Being a byte, the packet number wraps from 255 back to 0, so duplicate checks only hold
         /// within a window of 256 packets.

@@ -97,7 +97,7 @@ namespace RalreLor.DB
                     }
 
 
-                    xmlHelper.CreatXmlNode(rootName, title, key, keyText1: "column", valueText1: j.ToString(), keyText2: "row", valueText2: i.ToString(), keyText3: "id", valueText3: id.ToString(), keyText4: "sn", valueText4: sn.ToString(), keyText5: "mediaPath", valueText5: mediaPath.ToString(), keyText6: string.Empty, valueText6: string.Empty);
+                    xmlHelper.CreatXmlNode(rootName, title, key, "column", j.ToString(), "row", i.ToString(), "id", id.ToString(), "sn", sn.ToString(), "mediaPath", mediaPath.ToString(), string.Empty);
 
                 }
             }
@@ -147,7 +147,7 @@ namespace RalreLor.DB
                         }
 
 
-                        xmlHelper.CreatXmlNode(rootName, sm.name, key, keyText1: "column", valueText1: j.ToString(), keyText2: "row", valueText2: i.ToString(), keyText3: "id", valueText3: id.ToString(), keyText4: "sn", valueText4: sn.ToString(), keyText5: "mediaPath", valueText5: mediaPath.ToString(), keyText6: string.Empty, valueText6: string.Empty);
+                        xmlHelper.CreatXmlNode(rootName, sm.name, key, "column", j.ToString(), "row", i.ToString(), "id", id.ToString(), "sn", sn.ToString(), "mediaPath", mediaPath.ToString(), string.Empty);
 
                     }
                 }

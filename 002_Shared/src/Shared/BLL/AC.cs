@@ -1,4 +1,4 @@
-using Shared.Models.AppliancesModel;
+using static Shared.Models.AppliancesModel;
 using System;
 using System.Linq;
 using System.Text;

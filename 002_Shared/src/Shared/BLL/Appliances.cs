@@ -1,5 +1,5 @@
 using Shared.Models;
-using Shared.Models.AppliancesModel;
+using static Shared.Models.AppliancesModel;
 using System;
 using System.Text;
 

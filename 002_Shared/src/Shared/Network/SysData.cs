@@ -1,5 +1,6 @@
 namespace Shared.Network
 {
+    using Shared.Models;
     using Shared.Util;
     using System;
     using System.Collections.Concurrent;

@@ -7,8 +7,6 @@ namespace Shared.Util
 {
     public static partial class ChineseToSpell
     {
-        private static Dictionary<char, string> _dic;
-
         public static string FullPy(this string src)
         {
             string str = string.Empty;
