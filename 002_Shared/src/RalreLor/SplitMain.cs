@@ -265,6 +265,20 @@ namespace RalreLor
             }
             return sm;
         }
+        //初始化当前拼接
+        public void InitSm(int id, string name, int width, int height, int diameter, bool first)
+        {
+            BaseData.sm = GetSm(id, name, string.Empty, width, height, diameter, first);
+        }
+
+        //配置WiFi窗口: 同拼接界面的设WiFi
+        public void SendWifi(string ssid, string password)
+        {
+            txt_ssid.Text = ssid;
+            txt_password.Text = password;
+            btn_wifi_Click(btn_wifi, EventArgs.Empty);
+        }
+
         //创建数据列
         public void LoadDataGridViewSn()
         {

@@ -21,6 +21,10 @@ namespace RalreLor.socket
         public Socket sockSsdp = null;
         public static SsdpBroadcast ssdpBroad = null;
         public IPEndPoint iep;
+        /// <summary>
+        /// 广播地址: appSettings BroadcastAddress (255.255.255.255 on a real LAN)
+        /// </summary>
+        public static IPAddress BroadcastAddress = IPAddress.Parse(System.Configuration.ConfigurationManager.AppSettings["BroadcastAddress"] ?? "255.255.255.255");
 
         public static SsdpBroadcast CreateInstrance()
         {
@@ -196,7 +200,7 @@ namespace RalreLor.socket
                     try
                     {
                         byte[] buffer = Encoding.Default.GetBytes("SSDP:BROADCAST2");
-                        IPEndPoint iep = new IPEndPoint(IPAddress.Broadcast, 28990);
+                        IPEndPoint iep = new IPEndPoint(BroadcastAddress, 28990);
                         int result = sockSsdp.SendTo(buffer, iep);
                         //loger文件夹
                         string path = Directory.GetCurrentDirectory() + "\\log\\" + DateTime.Now.Year.ToString() + DateTime.Now.Month + DateTime.Now.Day;
@@ -500,7 +504,7 @@ namespace RalreLor.socket
             try
             {
                 sockSsdp = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-                iep = new IPEndPoint(IPAddress.Broadcast, 28990);
+                iep = new IPEndPoint(BroadcastAddress, 28990);
                 sockSsdp.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
             }
             catch (Exception ex)
