@@ -45,9 +45,9 @@ namespace Shared.Models
         {
             base.FromByte(buf);
             int index = headSize;
-            // Data length is the header Length minus the head and 7 bytes. A negative result
-            // leaves Data untouched.
-            int payloadLength = head.Length - headSize - 7;
+            // Data length is the header Length minus the head, Count, 4 per id, UpdataType and the
+            // 2-byte tail. A negative result leaves Data untouched.
+            int payloadLength = head.Length - headSize - 4 - buf[headSize] * 4;
             Count = buf[index];
             index++;
             listID = new List<int>();

@@ -16,7 +16,7 @@ namespace Shared.Models
             List<byte> list = new List<byte>();
             list.AddRange(base.ToByte());
             list.Add(Type);
-            list.AddRange(TailToByte(list, true));
+            list = TailToByte(list, true);
             return list.ToArray();
         }
 

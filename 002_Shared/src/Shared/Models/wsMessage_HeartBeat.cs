@@ -19,7 +19,7 @@ namespace Shared.Models
             list.AddRange(base.ToByte());
             // par is 4 bytes in BitConverter byte order.
             list.AddRange(BitConverter.GetBytes(par));
-            list.AddRange(base.TailToByte(list, true));
+            list = base.TailToByte(list, true);
             return list.ToArray();
         }
 

@@ -54,9 +54,10 @@ namespace Shared.Models
                 throw new ArgumentException("Payload length does not fit the buffer.", nameof(buf));
             par = new byte[payloadLength];
             Array.Copy(buf, index, par, 0, payloadLength);
+            index += payloadLength;
 
             TailFromByte(buf, index);
-            tail.Sum = orderIndex;
+            orderIndex = tail.Sum;
         }
     }
 }

@@ -23,7 +23,7 @@ namespace Shared.Models
             {
                 list.AddRange(Data);
             }
-            list.AddRange(TailToByte(list, true));
+            list = TailToByte(list, true);
             return list.ToArray();
         }
         public override void FromByte(byte[] buf)
@@ -41,6 +41,7 @@ namespace Shared.Models
                     throw new ArgumentException("Payload length exceeds buffer length.", nameof(buf));
                 Data = new byte[payloadLength];
                 Array.Copy(buf, index, Data, 0, Data.Length);
+                index += Data.Length;
             }
             TailFromByte(buf, index);
         }

@@ -19,7 +19,7 @@ namespace Shared.Models
 
             // 8 bytes in BitConverter byte order, which is little-endian on x86 Windows.
             list.AddRange(BitConverter.GetBytes(TimeStamp));
-            list.AddRange(TailToByte(list, true));
+            list = TailToByte(list, true);
             return list.ToArray();
         }
         public override void FromByte(byte[] buf)
@@ -47,7 +47,7 @@ namespace Shared.Models
             List<byte> list = new List<byte>();
             list.AddRange(base.ToByte());
 
-            list.AddRange(TailToByte(list, true));
+            list = TailToByte(list, true);
             return list.ToArray();
         }
         public override void FromByte(byte[] buf)

@@ -35,7 +35,7 @@ namespace Shared.Models
             list.Add(thiscolumn);
             // 4 spare bytes that FromByte reads back as an int.
             list.AddRange(BitConverter.GetBytes(spare));
-            list.AddRange(TailToByte(list, true));
+            list = TailToByte(list, true);
             return list.ToArray();
         }
         public override void FromByte(byte[] buf)

@@ -24,7 +24,7 @@ namespace Shared.Models
             list.Add(Percentage);
             list.Add(PercentageType);
             list.AddRange(BitConverter.GetBytes(FileID));
-            list.AddRange(TailToByte(list, true));
+            list = TailToByte(list, true);
             return list.ToArray();
         }
         public override void FromByte(byte[] buf)

@@ -19,7 +19,7 @@ namespace Shared.Models
 
             // WifiString must be non-null, because Encoding.GetBytes throws on null.
             list.AddRange(Encoding.UTF8.GetBytes(WifiString)); //长度可变
-            list.AddRange(TailToByte(list, true));
+            list = TailToByte(list, true);
             return list.ToArray();
         }
         public override void FromByte(byte[] buf)

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 
 namespace Shared.Util
 {
@@ -13,6 +15,16 @@ namespace Shared.Util
         /// </summary>
         private static Dictionary<char, string> _dic;
 
+        // ChineseToSpell.txt (embedded): one line per GB2312 hanzi, "字 py1,py2", toneless lower-case
+        // pinyin (ü as v), from pinyin_dict.go of Debian's golang-github-mozillazg-go-pinyin-dev (MIT).
+        static ChineseToSpell()
+        {
+            using (var r = new StreamReader(typeof(ChineseToSpell).Assembly.GetManifestResourceStream("ChineseToSpell.txt")))
+                _py = r.ReadToEnd();
+            _dic = new Dictionary<char, string>();
+            foreach (var line in _py.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
+                _dic[line[0]] = line.Substring(2);
+        }
     }
 
 }
