@@ -1,0 +1,86 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using RalreLor.DB;
+
+namespace RalreLor.Tests
+{
+    /// <summary>
+    /// The program's main window, started once for the whole test run on its own UI thread the
+    /// way Program.Main starts it, over a working folder seeded with two walls and one medium.
+    /// </summary>
+    static class Ui
+    {
+        public const string Sn1 = "AABBCCDDEE01", Sn2 = "AABBCCDDEE02";
+        static SplitMain form;
+
+        public static SplitMain Main
+        {
+            get
+            {
+                if (form == null) Start();
+                return form;
+            }
+        }
+
+        static void Start()
+        {
+            File.Delete(BaseData.XmlPath);
+            var walls = new[] { DataFileTests.SplitModelOf("split1", 2, 1, Sn1, Sn2), DataFileTests.SplitModelOf("split2", 1, 3, "", "", "") };
+            BaseData.UpdateSplitDataList(walls.ToList());
+            new XmlSerializerData().CreatePO(BaseData.XmlFilePath, new System.Collections.Generic.List<SplitFileModel> { new SplitFileModel { FileID = 1, FileName = "demo.mp4" } });
+            var ready = new ManualResetEvent(false);
+            var thread = new Thread(() =>
+            {
+                form = SplitMain.CreateInstrance();
+                form.Load += (s, e) => ready.Set();
+                Application.Run(form);
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.WaitOne();
+            Run(() => { });
+        }
+
+        /// <summary>Runs an action on the UI thread and waits for it.</summary>
+        public static void Run(Action action)
+        {
+            Main.Invoke(action);
+        }
+
+        public static T Get<T>(string name)
+        {
+            FieldInfo f = typeof(SplitMain).GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+            T value = default(T);
+            Run(() => value = (T)f.GetValue(f.IsStatic ? null : Main));
+            return value;
+        }
+
+        /// <summary>
+        /// Starts an action that opens a modal window, waits for that window, returns its text and
+        /// the text of its labels, and closes it.
+        /// </summary>
+        public static string CloseDialog(Action opens)
+        {
+            Main.BeginInvoke(opens);
+            for (int i = 0; i < 100; i++)
+            {
+                Thread.Sleep(100);
+                string text = null;
+                Run(() =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
+                    if (dialog == null) return;
+                    text = dialog.Text + "|" + string.Join("|", dialog.Controls.Cast<Control>().Select(c => c.Text));
+                    dialog.Close();
+                });
+                if (text != null) return text;
+            }
+            return null;
+        }
+    }
+}
