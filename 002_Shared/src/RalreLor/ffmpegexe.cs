@@ -5,7 +5,7 @@ using RalreLor;
 using FFmpeg.AutoGen;
 namespace RalreLor
 {
-    public unsafe class ffmpegexe
+    public unsafe partial class ffmpegexe
     {
         const FFmpeg.AutoGen.AVPixelFormat STREAM_PIX_FMT = AVPixelFormat.AV_PIX_FMT_YUV420P;
         #region ffmpeg截图
@@ -82,11 +82,6 @@ namespace RalreLor
                 return "";
         }
         #endregion
-       
-        [Obsolete]
-        public static string addQuotes(string s) {
-            return '"' + s + '"';
-        }
         /// <summary>
         /// Per-stream encoder state: the output stream, its encoder, and the scratch frame and
         /// packet used while encoding.
@@ -119,11 +114,6 @@ namespace RalreLor
             public AVStream* inAudioStream;
 
             public int videoIndex, audioIndex;
-        }
-        private static void myProcess_Exited(object sender, EventArgs e)
-        {
-            string interfaceName = (string)sender;
-            Console.WriteLine("aaaaaaaaaaaaaaaaa");
         }
 
         /// <summary>

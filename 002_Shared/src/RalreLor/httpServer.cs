@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using RalreLor;
 using System.Net.Sockets;
+using RalreLor.control;
 namespace RalreLor
 {
     public class httpServer
@@ -14,7 +15,7 @@ namespace RalreLor
         public static void StartHttpServer()
         {
             string getUrl = "http://" + GetLocalIP()+":8080/";
-            DebugSever testDig = new DebugSever();
+            MonoFileServer testDig = new MonoFileServer();
             testDig.DebugListener(getUrl);
         }
         /// <summary>
