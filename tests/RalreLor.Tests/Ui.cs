@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using RalreLor.DB;
+using RalreLor.model;
 
 namespace RalreLor.Tests
 {

@@ -1028,56 +1028,56 @@ namespace RalreLor
             // 
             this.radioButton3.Location = new System.Drawing.Point(5, 40);
             this.radioButton3.Name = "radioButton3";
-            this.radioButton3.AutoSize = true;
             this.radioButton3.UseVisualStyleBackColor = true;
+            this.radioButton3.Size = new System.Drawing.Size(115, 20);
             this.radioButton3.TabIndex = 64;
             // 
             // radioButton4
             // 
             this.radioButton4.Location = new System.Drawing.Point(130, 40);
             this.radioButton4.Name = "radioButton4";
-            this.radioButton4.AutoSize = true;
             this.radioButton4.UseVisualStyleBackColor = true;
+            this.radioButton4.Size = new System.Drawing.Size(115, 20);
             this.radioButton4.TabIndex = 65;
             // 
             // radioButton5
             // 
             this.radioButton5.Location = new System.Drawing.Point(250, 40);
             this.radioButton5.Name = "radioButton5";
-            this.radioButton5.AutoSize = true;
             this.radioButton5.UseVisualStyleBackColor = true;
+            this.radioButton5.Size = new System.Drawing.Size(115, 20);
             this.radioButton5.TabIndex = 66;
             // 
             // radioButton6
             // 
             this.radioButton6.Location = new System.Drawing.Point(5, 65);
             this.radioButton6.Name = "radioButton6";
-            this.radioButton6.AutoSize = true;
             this.radioButton6.UseVisualStyleBackColor = true;
+            this.radioButton6.Size = new System.Drawing.Size(85, 20);
             this.radioButton6.TabIndex = 67;
             // 
             // radioButton7
             // 
             this.radioButton7.Location = new System.Drawing.Point(95, 65);
             this.radioButton7.Name = "radioButton7";
-            this.radioButton7.AutoSize = true;
             this.radioButton7.UseVisualStyleBackColor = true;
+            this.radioButton7.Size = new System.Drawing.Size(85, 20);
             this.radioButton7.TabIndex = 68;
             // 
             // radioButton8
             // 
             this.radioButton8.Location = new System.Drawing.Point(185, 65);
             this.radioButton8.Name = "radioButton8";
-            this.radioButton8.AutoSize = true;
             this.radioButton8.UseVisualStyleBackColor = true;
+            this.radioButton8.Size = new System.Drawing.Size(85, 20);
             this.radioButton8.TabIndex = 69;
             // 
             // radioButton9
             // 
             this.radioButton9.Location = new System.Drawing.Point(275, 65);
             this.radioButton9.Name = "radioButton9";
-            this.radioButton9.AutoSize = true;
             this.radioButton9.UseVisualStyleBackColor = true;
+            this.radioButton9.Size = new System.Drawing.Size(85, 20);
             this.radioButton9.TabIndex = 70;
             // 
             // button1

@@ -315,6 +315,8 @@ namespace RalreLor
                     dt.Rows.Add(row);
                 }
                 DataGridView dgv = new DataGridView();
+                // A grid on a page not shown yet binds its rows only once it has a BindingContext.
+                dgv.BindingContext = this.BindingContext;
                 dgv.DataSource = dt;
                 dgv.Name = "dataGridView" + (k + 1);
                 dgv.CellClick += new DataGridViewCellEventHandler(dataGridView1_CellClick);
