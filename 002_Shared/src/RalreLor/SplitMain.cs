@@ -315,8 +315,6 @@ namespace RalreLor
                     dt.Rows.Add(row);
                 }
                 DataGridView dgv = new DataGridView();
-                // A grid on a page not shown yet binds its rows only once it has a BindingContext.
-                dgv.BindingContext = this.BindingContext;
                 dgv.DataSource = dt;
                 dgv.Name = "dataGridView" + (k + 1);
                 dgv.CellClick += new DataGridViewCellEventHandler(dataGridView1_CellClick);
@@ -333,6 +331,9 @@ namespace RalreLor
                 dd.TabIndex = k + 1;
                 dd.Controls.Add(dgv);
                 tbc_SpliceFrameWork.Controls.Add(dd);
+                // Made now, so that a grid on a page not shown yet binds its rows at once and keeps
+                // the sizes and colours set below when the page is shown.
+                IntPtr gridHandle = dgv.Handle;
             }
         }
 
