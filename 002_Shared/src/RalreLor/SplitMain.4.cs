@@ -567,6 +567,8 @@ namespace RalreLor
 
         private void radioButton1_CheckedChanged(object sender, EventArgs e)
         {
+            // CheckedChanged also fires when the other mode is picked and this one is cleared.
+            if (!radioButton1.Checked) return;
             List<wsDeviceClient> list = new List<wsDeviceClient>();
             list = wsDc.Where(x => x.Fs_Broadcast.IsSplit).ToList();
             foreach (var item in list)
@@ -591,6 +593,7 @@ namespace RalreLor
 
         private void radioButton2_CheckedChanged(object sender, EventArgs e)
         {
+            if (!radioButton2.Checked) return;
 
             List<wsDeviceClient> list = new List<wsDeviceClient>();
             list = wsDc.Where(x => x.Fs_Broadcast.IsSplit).ToList();

@@ -342,9 +342,9 @@ namespace RalreLor
         //蓝牙断开
         private void btn_CloseBluetooth_Click(object sender, EventArgs e)
         {
-            // Only the host device, the one whose serial equals main_sn, receives the disconnect.
+            // Only the host device, the first wall's main_id as for connect, receives the disconnect.
             // If none matches, nothing is sent and no message is shown.
-            var device = wsDc.FirstOrDefault(x => x.Fs_Broadcast.Sn == BaseData.sm.main_sn);
+            var device = wsDc.FirstOrDefault(x => x.Fs_Broadcast.Sn == BaseData.smList[0].main_id);
             if(device!=null)
             {
                 device.Fs_Broadcast.IsJoin = true;
