@@ -171,7 +171,7 @@ namespace RalreLor
 
         
 
-            控制ToolStripMenuItem.Text = "ToolStripMenuItem";
+            控制ToolStripMenuItem.Text = "Control";
             m_AddSplice.Text = "AddSplice";
             m_Timingswitch.Text = "Timingswitch";
             m_SetWifi.Text = "SetWifi";
@@ -179,7 +179,7 @@ namespace RalreLor
             模式ToolStripMenuItem.Text = "Model";
             toolStripMenuItem1.Text = "Help";
             局域网版ToolStripMenuItem.Text = "LAN version";
-            网络版ToolStripMenuItem.Text = "SciFinder Scholar";
+            网络版ToolStripMenuItem.Text = "Network version";
             拼接计算器ToolStripMenuItem.Text = "Splicing calculator";
 
             // m_SetWifi is assigned again here; this later text is the one shown.
@@ -342,9 +342,9 @@ namespace RalreLor
         //蓝牙断开
         private void btn_CloseBluetooth_Click(object sender, EventArgs e)
         {
-            // Only the host device, the one whose serial equals main_sn, receives the disconnect.
+            // Only the host device, the first wall's main_id as for connect, receives the disconnect.
             // If none matches, nothing is sent and no message is shown.
-            var device = wsDc.FirstOrDefault(x => x.Fs_Broadcast.Sn == BaseData.sm.main_sn);
+            var device = wsDc.FirstOrDefault(x => x.Fs_Broadcast.Sn == BaseData.smList[0].main_id);
             if(device!=null)
             {
                 device.Fs_Broadcast.IsJoin = true;
