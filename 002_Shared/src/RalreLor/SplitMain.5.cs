@@ -171,7 +171,7 @@ namespace RalreLor
 
         
 
-            控制ToolStripMenuItem.Text = "Control";
+            控制ToolStripMenuItem.Text = "ToolStripMenuItem";
             m_AddSplice.Text = "AddSplice";
             m_Timingswitch.Text = "Timingswitch";
             m_SetWifi.Text = "SetWifi";
@@ -179,7 +179,7 @@ namespace RalreLor
             模式ToolStripMenuItem.Text = "Model";
             toolStripMenuItem1.Text = "Help";
             局域网版ToolStripMenuItem.Text = "LAN version";
-            网络版ToolStripMenuItem.Text = "Network version";
+            网络版ToolStripMenuItem.Text = "SciFinder Scholar";
             拼接计算器ToolStripMenuItem.Text = "Splicing calculator";
 
             // m_SetWifi is assigned again here; this later text is the one shown.
