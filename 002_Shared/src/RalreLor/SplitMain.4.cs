@@ -191,9 +191,10 @@ namespace RalreLor
         /// <param name="DirStr"></param>
         private void DeleteFile(string DirStr = "log")
         {
-            // The folder is resolved against the current working directory; GetFiles throws if the
-            // folder does not exist.
+            // The folder is resolved against the current working directory; a missing folder has
+            // nothing to delete.
             string Directorypath = Directory.GetCurrentDirectory() + "/" + DirStr + "/";
+            if (!Directory.Exists(Directorypath)) return;
             DirectoryInfo thisPath = new DirectoryInfo(Directorypath);
             // Files are deleted one by one so a locked file does not stop the rest from being
             // removed.

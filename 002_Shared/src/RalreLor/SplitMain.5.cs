@@ -458,6 +458,8 @@ namespace RalreLor
                         break;
                 }
                 pgb_Media.Value = Convert.ToInt32(ipos);
+                // Cutting runs on this thread, so the label is painted now rather than after it.
+                lab_Prog.Refresh();
                 // Completion is judged on the clamped value, so if the bar's Maximum were below
                 // 100 this branch could never run.
                 if (ipos >= 100)

@@ -109,7 +109,7 @@ namespace RalreLor.socket
                                         MrLog log = new MrLog();
                                         log.PrintLog("http", "socket", "sendDownload:" + result.Ip);
                                         string Ip = result.Ip;
-                                        string md5 = AppDomain.CurrentDomain.BaseDirectory + "downloads\\" + result.Sn.ToUpper() + ".md5";
+                                        string md5 = Directory.GetCurrentDirectory() + "\\downloads\\" + result.Sn.ToUpper() + ".md5";
                                         if (File.Exists(md5))
                                         {
                                             byte[] buffer = Encoding.Default.GetBytes("DOWNLOAD:" + HttpProvider.Port);

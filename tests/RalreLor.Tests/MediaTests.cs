@@ -1,0 +1,301 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Accord.Video.FFMPEG;
+using Newtonsoft.Json;
+using RalreLor.DB;
+using RalreLor.control;
+using RalreLor.model;
+using Shared.Model;
+using Xunit;
+
+namespace RalreLor.Tests
+{
+    /// <summary>Media on wall split1 (Ui.Sn1, Ui.Sn2) with two UDP peers standing in for its fans.</summary>
+    public class MediaTests : IClassFixture<MediaTests.Peers>
+    {
+        /// <summary>A fan: says SSDP:&lt;SN&gt;, answers DOWNLOAD:&lt;port&gt; with START and SUCCESS, keeps what it gets.</summary>
+        public sealed class Peer : IDisposable
+        {
+            readonly Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+            readonly BlockingCollection<string> got = new BlockingCollection<string>();
+
+            public Peer(string ip, string sn)
+            {
+                s.Bind(new IPEndPoint(IPAddress.Parse(ip), 0));
+                new Thread(() =>
+                {
+                    var b = new byte[4096];
+                    try
+                    {
+                        while (true)
+                        {
+                            string m = Encoding.Default.GetString(b, 0, s.Receive(b));
+                            if (m == "DOWNLOAD:" + HttpProvider.Port) { Send("DOWNLOAD:START"); Send("DOWNLOAD:SUCCESS"); }
+                            got.Add(m);
+                        }
+                    }
+                    catch (SocketException) { }
+                }) { IsBackground = true }.Start();
+                Send("SSDP:" + sn);
+                Wait("JOIN");
+            }
+
+            void Send(string m) => s.SendTo(Encoding.Default.GetBytes(m), new IPEndPoint(IPAddress.Loopback, 28990));
+
+            /// <summary>True once <paramref name="m"/> arrives (others are skipped), false after 5 s of silence.</summary>
+            public bool Wait(string m)
+            {
+                while (got.TryTake(out string g, 5000))
+                    if (g == m) return true;
+                return false;
+            }
+
+            public void Dispose() => s.Close();
+        }
+
+        public sealed class Peers : IDisposable
+        {
+            public readonly Peer[] All;
+            // The window (and with it the program's UDP socket) first.
+            public Peers() { Ui.Run(() => { }); All = new[] { new Peer("127.0.0.2", Ui.Sn1), new Peer("127.0.0.3", Ui.Sn2) }; }
+            public void Dispose() { foreach (Peer p in All) p.Dispose(); }
+        }
+
+        readonly Peer[] peers;
+        static readonly string Downloads = Path.Combine(Directory.GetCurrentDirectory(), "downloads");
+        static readonly string[] Sns = { Ui.Sn1, Ui.Sn2 };
+
+        public MediaTests(Peers p) { peers = p.All; }
+
+        static string Clip(string name, string src = "testsrc", string size = "64x48")
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ralrelor-media");
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, name);
+            Process.Start(new ProcessStartInfo("ffmpeg", "-v error -f lavfi -i " + src + "=size=" + size + ":rate=24 -t 2 -pix_fmt yuv420p -y \"" + path + "\"") { UseShellExecute = false }).WaitForExit();
+            return path;
+        }
+
+        static string Md5Of(string file) => BitConverter.ToString(MD5.Create().ComputeHash(File.ReadAllBytes(file))).Replace("-", "");
+
+        /// <summary>As Ui.CloseDialog, for a MessageBox: Mono's draws its text, kept in msgbox_text.</summary>
+        static string Message(Action opens)
+        {
+            Ui.Main.BeginInvoke(opens);
+            for (int i = 0; i < 300; i++)
+            {
+                Thread.Sleep(100);
+                string text = null;
+                Ui.Run(() =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Ui.Main && f.Visible);
+                    text = box?.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box) as string;
+                    box?.Close();
+                });
+                if (text != null) return text;
+            }
+            return null;
+        }
+
+        /// <summary>Back to the seeded media list and an empty downloads folder.</summary>
+        static void Restore()
+        {
+            Ui.Run(() =>
+            {
+                BaseData.Sfm = new List<SplitFileModel> { new SplitFileModel { FileID = 1, FileName = "demo.mp4" } };
+                new XmlSerializerData().CreatePO(BaseData.XmlFilePath, BaseData.Sfm);
+                typeof(SplitMain).GetMethod("LoadMediaList", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Ui.Main, null);
+            });
+            foreach (string sn in Sns)
+            {
+                if (Directory.Exists(Path.Combine(Downloads, sn))) Directory.Delete(Path.Combine(Downloads, sn), true);
+                File.Delete(Path.Combine(Downloads, sn + ".md5"));
+            }
+        }
+
+        /// <summary>Starts an add, waits for the completion message and checks what each fan got; returns the new medium.</summary>
+        SplitFileModel Add(Action start, int mode)
+        {
+            Ui.Run(start);
+            string done = Message(() => { });
+            Assert.Contains("Video processing has been completed", done);
+            SplitFileModel media = new XmlSerializerData().ReadPO(BaseData.XmlFilePath).Last();
+            Assert.Equal(mode, media.DisplayMode);
+            SplitModel wall = BaseData.smList[0];
+            for (int c = 1; c <= 2; c++)
+            {
+                string dir = Path.Combine(Downloads, Sns[c - 1]);
+                Assert.True(peers[c - 1].Wait("DOWNLOAD:" + HttpProvider.Port));
+                // Each .md5 line names one staged file by its hash.
+                string[] lines = File.ReadAllLines(dir + ".md5");
+                Assert.Equal(new[] { media.FileID + ".mp4", media.FileID + ".msk.json", "main.json" }.OrderBy(x => x), lines.Select(l => Path.GetFileName(l)).OrderBy(x => x));
+                foreach (string l in lines)
+                    Assert.Equal(l.Substring(0, 32), Md5Of(Path.Combine(Downloads, l.Substring(35))));
+                var m = JsonConvert.DeserializeObject<split_msk>(File.ReadAllText(Path.Combine(dir, media.FileID + ".msk.json")));
+                Assert.Equal(merge.GetLevel(mode, 1, c, wall), m.SharedPrefe_MERGE_layerTopMask | m.SharedPrefe_MERGE_layerRightMask << 1 | m.SharedPrefe_MERGE_layerBottomMask << 2 | m.SharedPrefe_MERGE_layerLeftMask << 3);
+                Assert.Equal(merge.GetPosition(mode, 1, c, wall), m.SharedPrefe_MERGE_siteTopMask | m.SharedPrefe_MERGE_siteRightMask << 1 | m.SharedPrefe_MERGE_siteBottomMask << 2 | m.SharedPrefe_MERGE_siteLeftMask << 3);
+                var main = JsonConvert.DeserializeObject<split_main>(File.ReadAllText(Path.Combine(dir, "main.json")));
+                Assert.Equal(new[] { c == 1 ? 1 : 0, c, 2 }, new[] { main.SharedPrefe_MERGE_IS_MASTER, main.SharedPrefe_MERGE_COLUMN, main.SharedPrefe_MERGE_TOTAL_COLUMN });
+            }
+            return media;
+        }
+
+        SplitFileModel AddVideo(string radio, string clip, int mode)
+        {
+            var btn = Ui.Get<Button>("btn_AddMedia");
+            var rdb = Ui.Get<RadioButton>(radio);
+            var txt = Ui.Get<TextBox>("txt_FileName");
+            var inscribe = Ui.Get<RadioButton>("rdb_in");
+            try { return Add(() => { rdb.Checked = true; txt.Text = clip; btn.PerformClick(); }, mode); }
+            finally { Ui.Run(() => inscribe.Checked = true); }
+        }
+
+        static string Tile(SplitFileModel media, int c)
+        {
+            var r = new VideoFileReader();
+            string file = Path.Combine(Downloads, Sns[c], media.FileID + ".mp4");
+            r.Open(file);
+            return r.Width + "x" + r.Height + " " + Md5Of(file);
+        }
+
+        [Fact]
+        public void InscribeCutsATilePerFanAndRenamesARepeatedName()
+        {
+            try
+            {
+                // Named so that its name is the seeded medium's, "demo.mp4".
+                SplitFileModel media = AddVideo("rdb_in", Clip("demo.mp4.mp4"), 1);
+                Assert.Equal("demo.mp4(1)", media.FileName);
+                Assert.Contains("demo.mp4(1)", Ui.Get<ListBox>("lib_Media").Items.Cast<string>());
+                Assert.StartsWith("52x52 ", Tile(media, 0));
+                Assert.NotEqual(Tile(media, 0), Tile(media, 1));
+            }
+            finally { Restore(); }
+        }
+
+        [Fact]
+        public void CircumscribedCutsATilePerFan()
+        {
+            try
+            {
+                SplitFileModel media = AddVideo("rdb_Out", Clip("out.mp4"), 2);
+                Assert.StartsWith("46x46 ", Tile(media, 0));
+                Assert.NotEqual(Tile(media, 0), Tile(media, 1));
+            }
+            finally { Restore(); }
+        }
+
+        [Fact]
+        public void SeparateGivesEachFanTheWholeSquaredVideo()
+        {
+            try
+            {
+                SplitFileModel media = AddVideo("rdb_single", Clip("single.mp4"), 3);
+                Assert.StartsWith("64x64 ", Tile(media, 0));
+                Assert.Equal(Tile(media, 0), Tile(media, 1));
+            }
+            finally { Restore(); }
+        }
+
+        [Fact]
+        public void SyncVideoGivesEachFanItsOwnFile()
+        {
+            string[] clips = { Clip("a.mp4"), Clip("b.mp4", "testsrc2") };
+            try
+            {
+                var open = Ui.Get<Button>("btn_addAsy");
+                SplitFileModel media = Add(() =>
+                {
+                    open.PerformClick();
+                    Form asy = Application.OpenForms.OfType<AddAsy>().Single();
+                    Control page = asy.Controls[0].Controls[0];
+                    page.Controls["tb" + Ui.Sn1].Text = clips[0];
+                    page.Controls["tb" + Ui.Sn2].Text = clips[1];
+                    ((Button)page.Controls["btn_AddMedia"]).PerformClick();
+                }, 4);
+                for (int c = 0; c < 2; c++)
+                    Assert.Equal(Md5Of(clips[c]), Md5Of(Path.Combine(Downloads, Sns[c], media.FileID + ".mp4")));
+            }
+            finally { Restore(); }
+        }
+
+        [Fact]
+        public void SelectingAMediumPlaysItOnTheWallsFirstFan()
+        {
+            var list = Ui.Get<ListBox>("lib_Media");
+            Ui.Run(() => list.SelectedIndex = 0);
+            Assert.True(peers[0].Wait("SET:PLAY:1"));
+            Ui.Run(() => list.SelectedIndex = -1);
+        }
+
+        [Fact]
+        public void DeleteRemovesTheMediumEverywhere()
+        {
+            string dir = Path.Combine(Downloads, Ui.Sn1);
+            Directory.CreateDirectory(dir);
+            foreach (string f in new[] { "7.mp4", "7.msk.json", "main.json" })
+                File.WriteAllText(Path.Combine(dir, f), f);
+            try
+            {
+                var list = Ui.Get<ListBox>("lib_Media");
+                var delete = Ui.Get<Button>("btn_Delete");
+                Ui.Run(() =>
+                {
+                    BaseData.Sfm.Add(new SplitFileModel { FileID = 7, FileName = "gone" });
+                    typeof(SplitMain).GetMethod("LoadMediaList", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Ui.Main, null);
+                    list.SelectedIndex = 1;
+                    delete.PerformClick();
+                });
+                Assert.Equal(new[] { "demo.mp4" }, list.Items.Cast<string>());
+                Assert.Equal(new[] { 1 }, new XmlSerializerData().ReadPO(BaseData.XmlFilePath).Select(x => x.FileID));
+                Assert.Equal(new[] { "main.json" }, Directory.GetFiles(dir).Select(Path.GetFileName));
+                Assert.Single(File.ReadAllLines(dir + ".md5"));
+                Assert.All(peers, p => Assert.True(p.Wait("CMD:DELETE:7")));
+            }
+            finally { Restore(); }
+        }
+
+        [Fact]
+        public void ClearEmptiesEverything()
+        {
+            Directory.CreateDirectory(Path.Combine(Downloads, Ui.Sn2));
+            File.WriteAllText(Path.Combine(Downloads, Ui.Sn2 + ".md5"), "x");
+            try
+            {
+                var clear = Ui.Get<Button>("btn_DeleteAll");
+                Ui.Run(() => clear.PerformClick());
+                Assert.Empty(Ui.Get<ListBox>("lib_Media").Items);
+                Assert.Empty(new XmlSerializerData().ReadPO(BaseData.XmlFilePath));
+                Assert.Empty(Directory.GetDirectories(Downloads));
+                Assert.Equal(0, new FileInfo(Path.Combine(Downloads, Ui.Sn2 + ".md5")).Length);
+                Assert.All(peers, p => Assert.True(p.Wait("CMD:DELETE:ALL")));
+            }
+            finally { Restore(); }
+        }
+
+        [Fact]
+        public void AddRefusesNoFileAndAVideoOver4096()
+        {
+            var btn = Ui.Get<Button>("btn_AddMedia");
+            var txt = Ui.Get<TextBox>("txt_FileName");
+            Ui.Run(() => txt.Text = "");
+            Assert.Contains("please select the correct video file", Message(() => btn.PerformClick()));
+            string big = Clip("big.mp4", "testsrc", "4112x16");
+            Ui.Run(() => txt.Text = big);
+            Assert.Contains("less than 4096*4096", Message(() => btn.PerformClick()));
+            Assert.Single(BaseData.Sfm);
+            Assert.True(btn.Enabled);
+        }
+    }
+}
