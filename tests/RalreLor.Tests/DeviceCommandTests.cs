@@ -23,16 +23,14 @@ namespace RalreLor.Tests
         public DeviceCommandTests()
         {
             Ui.Run(() => { });
-            dev1 = new FakeDevice(Ui.Sn1, "127.0.0.2").Hello();
-            dev2 = new FakeDevice(Ui.Sn2, "127.0.0.3").Hello();
+            dev1 = Ui.Dev1.Hello();
+            dev2 = Ui.Dev2.Hello();
         }
 
         public void Dispose()
         {
             SplitMain.CurrentSn = "";
             SplitMain.listCurrentSn.Clear();
-            dev1.Dispose();
-            dev2.Dispose();
         }
 
         // Clicks a control of the main window the way a user does, on its page.
@@ -228,10 +226,11 @@ namespace RalreLor.Tests
             Click("btn_AgainSend");
             string got;
             while ((got = dev1.Next(10000)) != null && got != "DOWNLOAD:" + RalreLor.control.HttpProvider.Port) { }
-            dev1.Say("DOWNLOAD:SUCCESS");
             Assert.Equal("DOWNLOAD:" + RalreLor.control.HttpProvider.Port, got);
             Assert.Equal("DOWNLOAD:SUCCESS:OK", dev1.Next());
             if (made) File.Delete(md5);
+            // The queue drains before the next test: its end (a completion check) must not meet a dialog.
+            for (int i = 0; i < 100 && SsdpBroadcast.CreateInstrance().StartDown; i++) Thread.Sleep(100);
         }
 
         [Fact]

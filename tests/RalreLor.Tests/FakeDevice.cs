@@ -10,7 +10,8 @@ namespace RalreLor.Tests
 {
     /// <summary>
     /// A fan for the tests: a UDP socket on its own loopback address that talks to the program's
-    /// port 28990 and keeps every datagram the program sends it.
+    /// port 28990, keeps every datagram the program sends it and answers DOWNLOAD:&lt;port&gt; with
+    /// START and SUCCESS.
     /// </summary>
     sealed class FakeDevice : IDisposable
     {
@@ -25,7 +26,15 @@ namespace RalreLor.Tests
             new Thread(() =>
             {
                 byte[] buffer = new byte[65536];
-                try { while (true) got.Add(Encoding.Default.GetString(buffer, 0, sock.Receive(buffer))); }
+                try
+                {
+                    while (true)
+                    {
+                        string m = Encoding.Default.GetString(buffer, 0, sock.Receive(buffer));
+                        if (m == "DOWNLOAD:" + RalreLor.control.HttpProvider.Port) { Say("DOWNLOAD:START"); Say("DOWNLOAD:SUCCESS"); }
+                        got.Add(m);
+                    }
+                }
                 catch (Exception) { }
             }) { IsBackground = true }.Start();
         }
@@ -48,6 +57,14 @@ namespace RalreLor.Tests
         public string Next(int ms = 3000)
         {
             return got.TryTake(out string s, ms) ? s : null;
+        }
+
+        /// <summary>True once m arrives (others are skipped), false after 5 s of silence.</summary>
+        public bool Wait(string m)
+        {
+            for (string s; (s = Next(5000)) != null;)
+                if (s == m) return true;
+            return false;
         }
 
         /// <summary>The commands got until ms of silence, less discovery and download answers.</summary>

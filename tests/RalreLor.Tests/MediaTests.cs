@@ -21,62 +21,14 @@ using Xunit;
 
 namespace RalreLor.Tests
 {
-    /// <summary>Media on wall split1 (Ui.Sn1, Ui.Sn2) with two UDP peers standing in for its fans.</summary>
-    public class MediaTests : IClassFixture<MediaTests.Peers>
+    /// <summary>Media on wall split1 (Ui.Sn1, Ui.Sn2) with the fixture's two fans (Ui.Dev1, Ui.Dev2).</summary>
+    public class MediaTests
     {
-        /// <summary>A fan: says SSDP:&lt;SN&gt;, answers DOWNLOAD:&lt;port&gt; with START and SUCCESS, keeps what it gets.</summary>
-        public sealed class Peer : IDisposable
-        {
-            readonly Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-            readonly BlockingCollection<string> got = new BlockingCollection<string>();
-
-            public Peer(string ip, string sn)
-            {
-                s.Bind(new IPEndPoint(IPAddress.Parse(ip), 0));
-                new Thread(() =>
-                {
-                    var b = new byte[4096];
-                    try
-                    {
-                        while (true)
-                        {
-                            string m = Encoding.Default.GetString(b, 0, s.Receive(b));
-                            if (m == "DOWNLOAD:" + HttpProvider.Port) { Send("DOWNLOAD:START"); Send("DOWNLOAD:SUCCESS"); }
-                            got.Add(m);
-                        }
-                    }
-                    catch (SocketException) { }
-                }) { IsBackground = true }.Start();
-                Send("SSDP:" + sn);
-                Wait("JOIN");
-            }
-
-            void Send(string m) => s.SendTo(Encoding.Default.GetBytes(m), new IPEndPoint(IPAddress.Loopback, 28990));
-
-            /// <summary>True once <paramref name="m"/> arrives (others are skipped), false after 5 s of silence.</summary>
-            public bool Wait(string m)
-            {
-                while (got.TryTake(out string g, 5000))
-                    if (g == m) return true;
-                return false;
-            }
-
-            public void Dispose() => s.Close();
-        }
-
-        public sealed class Peers : IDisposable
-        {
-            public readonly Peer[] All;
-            // The window (and with it the program's UDP socket) first.
-            public Peers() { Ui.Run(() => { }); All = new[] { new Peer("127.0.0.2", Ui.Sn1), new Peer("127.0.0.3", Ui.Sn2) }; }
-            public void Dispose() { foreach (Peer p in All) p.Dispose(); }
-        }
-
-        readonly Peer[] peers;
+        readonly FakeDevice[] peers;
         static readonly string Downloads = Path.Combine(Directory.GetCurrentDirectory(), "downloads");
         static readonly string[] Sns = { Ui.Sn1, Ui.Sn2 };
 
-        public MediaTests(Peers p) { peers = p.All; }
+        public MediaTests() { Ui.Run(() => { }); peers = new[] { Ui.Dev1.Hello(), Ui.Dev2.Hello() }; }
 
         static string Clip(string name, string src = "testsrc", string size = "64x48")
         {
@@ -88,25 +40,6 @@ namespace RalreLor.Tests
         }
 
         static string Md5Of(string file) => BitConverter.ToString(MD5.Create().ComputeHash(File.ReadAllBytes(file))).Replace("-", "");
-
-        /// <summary>As Ui.CloseDialog, for a MessageBox: Mono's draws its text, kept in msgbox_text.</summary>
-        static string Message(Action opens)
-        {
-            Ui.Main.BeginInvoke(opens);
-            for (int i = 0; i < 300; i++)
-            {
-                Thread.Sleep(100);
-                string text = null;
-                Ui.Run(() =>
-                {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Ui.Main && f.Visible);
-                    text = box?.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box) as string;
-                    box?.Close();
-                });
-                if (text != null) return text;
-            }
-            return null;
-        }
 
         /// <summary>Back to the seeded media list and an empty downloads folder.</summary>
         static void Restore()
@@ -128,7 +61,7 @@ namespace RalreLor.Tests
         SplitFileModel Add(Action start, int mode)
         {
             Ui.Run(start);
-            string done = Message(() => { });
+            string done = Ui.CloseDialog(() => { });
             Assert.Contains("Video processing has been completed", done);
             SplitFileModel media = new XmlSerializerData().ReadPO(BaseData.XmlFilePath).Last();
             Assert.Equal(mode, media.DisplayMode);
@@ -290,10 +223,10 @@ namespace RalreLor.Tests
             var btn = Ui.Get<Button>("btn_AddMedia");
             var txt = Ui.Get<TextBox>("txt_FileName");
             Ui.Run(() => txt.Text = "");
-            Assert.Contains("please select the correct video file", Message(() => btn.PerformClick()));
+            Assert.Contains("please select the correct video file", Ui.CloseDialog(() => btn.PerformClick()));
             string big = Clip("big.mp4", "testsrc", "4112x16");
             Ui.Run(() => txt.Text = big);
-            Assert.Contains("less than 4096*4096", Message(() => btn.PerformClick()));
+            Assert.Contains("less than 4096*4096", Ui.CloseDialog(() => btn.PerformClick()));
             Assert.Single(BaseData.Sfm);
             Assert.True(btn.Enabled);
         }

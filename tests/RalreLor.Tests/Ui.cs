@@ -17,6 +17,8 @@ namespace RalreLor.Tests
     {
         public const string Sn1 = "AABBCCDDEE01", Sn2 = "AABBCCDDEE02";
         static SplitMain form;
+        /// <summary>The two fans of wall split1, said hello once the window is up.</summary>
+        public static FakeDevice Dev1, Dev2;
 
         public static SplitMain Main
         {
@@ -45,6 +47,8 @@ namespace RalreLor.Tests
             thread.Start();
             ready.WaitOne();
             Run(() => { });
+            Dev1 = new FakeDevice(Sn1, "127.0.0.2").Hello();
+            Dev2 = new FakeDevice(Sn2, "127.0.0.3").Hello();
         }
 
         /// <summary>Runs an action on the UI thread and waits for it.</summary>
@@ -63,12 +67,13 @@ namespace RalreLor.Tests
 
         /// <summary>
         /// Starts an action that opens a modal window, waits for that window, returns its text and
-        /// the text of its labels, and closes it.
+        /// the text of its labels (a MessageBox's message: Mono's draws it, kept in msgbox_text), and
+        /// closes it.
         /// </summary>
         public static string CloseDialog(Action opens)
         {
             Main.BeginInvoke(opens);
-            for (int i = 0; i < 100; i++)
+            for (int i = 0; i < 300; i++)
             {
                 Thread.Sleep(100);
                 string text = null;
@@ -76,7 +81,7 @@ namespace RalreLor.Tests
                 {
                     Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
                     if (dialog == null) return;
-                    text = dialog.Text + "|" + string.Join("|", dialog.Controls.Cast<Control>().Select(c => c.Text));
+                    text = dialog.Text + "|" + (dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog) ?? string.Join("|", dialog.Controls.Cast<Control>().Select(c => c.Text)));
                     dialog.Close();
                 });
                 if (text != null) return text;
