@@ -208,13 +208,13 @@ namespace RalreLor
 
                 Label lb2 = new Label();
                 lb2.Location = new System.Drawing.Point(150, 31);
-                lb2.Size = new System.Drawing.Size(30, 12);
+                lb2.Size = new System.Drawing.Size(30, 24);
                 lb2.Text = "Row:";
                 gb.Controls.Add(lb2);
 
                 Label lb3 = new Label();
                 lb3.Location = new System.Drawing.Point(240, 31);
-                lb3.Size = new System.Drawing.Size(50, 12);
+                lb3.Size = new System.Drawing.Size(50, 24);
                 lb3.Text = "Column:";
                 gb.Controls.Add(lb3);
 
@@ -304,13 +304,13 @@ namespace RalreLor
 
                 Label lb2 = new Label();
                 lb2.Location = new System.Drawing.Point(150, 31);
-                lb2.Size = new System.Drawing.Size(40, 12);
+                lb2.Size = new System.Drawing.Size(40, 24);
                 lb2.Text = "行数:";
                 gb.Controls.Add(lb2);
 
                 Label lb3 = new Label();
                 lb3.Location = new System.Drawing.Point(245, 31);
-                lb3.Size = new System.Drawing.Size(40, 12);
+                lb3.Size = new System.Drawing.Size(40, 24);
                 lb3.Text = "列数:";
                 gb.Controls.Add(lb3);
 
@@ -403,16 +403,14 @@ namespace RalreLor
         }
 
         /// <summary>
-        /// Removes the last splice from BaseData.smList and from the form. Nothing happens when the
-        /// list holds one entry or none. The index of the group to drop comes from the list count,
-        /// not from the number of group boxes.
+        /// Removes the last group from the form (Generate rebuilds BaseData.smList from the groups).
+        /// Nothing happens when one group is left. The groups are gb1..gbSplitCount.
         /// </summary>
         private void btn_reduce_Click(object sender, EventArgs e)
         {
-            int listCount = BaseData.smList.Count();
-            if (BaseData.smList.Count() > 1)
+            int listCount = SplitCount;
+            if (listCount > 1)
             {
-                BaseData.smList.RemoveAt(listCount-1);
                 SplitCount--;
             }
             else

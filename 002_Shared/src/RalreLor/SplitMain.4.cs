@@ -717,6 +717,8 @@ namespace RalreLor
             dataGridViewSelectItemIndex = tbc_SpliceFrameWork.SelectedIndex;
             SelectDevice SD = new SelectDevice();
             SD.ShowDialog();
+            // Without a window manager (Mono under Xvfb) closing the dialog raises no Activated.
+            SplitMain_Activated(this, EventArgs.Empty);
 
         }
         /// <summary>

@@ -318,6 +318,7 @@ namespace RalreLor
                 // A grid on a page not shown yet binds its rows only once it has a BindingContext.
                 dgv.BindingContext = this.BindingContext;
                 dgv.DataSource = dt;
+                dgv.ReadOnly = true;
                 dgv.Name = "dataGridView" + (k + 1);
                 dgv.CellClick += new DataGridViewCellEventHandler(dataGridView1_CellClick);
                 dgv.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(dataGridView1_CellMouseDoubleClick);
@@ -333,6 +334,9 @@ namespace RalreLor
                 dd.TabIndex = k + 1;
                 dd.Controls.Add(dgv);
                 tbc_SpliceFrameWork.Controls.Add(dd);
+                // The grid binds again when its handle is made (on a hidden page: when shown),
+                // dropping the sizes and colours set later; make the handle now.
+                IntPtr handle = dgv.Handle;
             }
         }
 
