@@ -316,6 +316,7 @@ namespace RalreLor
                 }
                 DataGridView dgv = new DataGridView();
                 dgv.DataSource = dt;
+                dgv.ReadOnly = true;
                 dgv.Name = "dataGridView" + (k + 1);
                 dgv.CellClick += new DataGridViewCellEventHandler(dataGridView1_CellClick);
                 dgv.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(dataGridView1_CellMouseDoubleClick);
