@@ -28,7 +28,18 @@ namespace RalreLor.Tests
         static readonly string Downloads = Path.Combine(Directory.GetCurrentDirectory(), "downloads");
         static readonly string[] Sns = { Ui.Sn1, Ui.Sn2 };
 
-        public MediaTests() { Ui.Run(() => { }); peers = new[] { Ui.Dev1.Hello(), Ui.Dev2.Hello() }; }
+        public MediaTests()
+        {
+            Ui.Run(() => { });
+            peers = new[] { Ui.Dev1.Hello(), Ui.Dev2.Hello() };
+            // An idle download queue: an entry left by another test holds a new download back up to its 30 s timeout.
+            lock (Ui.Main.queueBroad)
+            {
+                Ui.Main.queueBroad.Clear();
+                Ui.Main.bDown = true;
+                RalreLor.socket.SsdpBroadcast.CreateInstrance().StartDown = false;
+            }
+        }
 
         static string Clip(string name, string src = "testsrc", string size = "64x48")
         {
