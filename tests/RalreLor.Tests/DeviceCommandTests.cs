@@ -47,35 +47,10 @@ namespace RalreLor.Tests
             });
         }
 
-        // The window open on top of the main one (or of `under`), once it shows.
-        static Form Top(Form under = null)
-        {
-            Form f = null;
-            for (int i = 0; i < 100 && f == null; i++)
-            {
-                Thread.Sleep(100);
-                Ui.Run(() => f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x != Ui.Main && x != under && x.Visible));
-            }
-            return f;
-        }
-
-        // Hands the window on top to act (or closes it) on its own thread; returns its caption and message.
-        static string OnDialog(Action<Form> act = null, Form under = null)
-        {
-            Form f = Top(under);
-            string text = null;
-            f.Invoke((Action)(() =>
-            {
-                text = f.Text + "|" + (f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) ?? string.Join("|", f.Controls.Cast<Control>().Select(c => c.Text)));
-                (act ?? (x => x.Close()))(f);
-            }));
-            return text;
-        }
-
         static string Dialog(string name, Action<Form> act = null)
         {
             Ui.Main.BeginInvoke((Action)(() => Click(name)));
-            return OnDialog(act);
+            return Ui.OnDialog(act);
         }
 
         static void PressOk(Form f)
@@ -142,7 +117,7 @@ namespace RalreLor.Tests
             using (var other = new FakeDevice("", "127.0.0.5"))
             {
                 other.Say("SSDP:BROADCAST2");
-                Assert.Equal("|System prompt:Your LAN has two clients open at the same time, please close one of them! 127.0.0.5", OnDialog());
+                Assert.Equal("|System prompt:Your LAN has two clients open at the same time, please close one of them! 127.0.0.5", Ui.OnDialog());
             }
         }
 
@@ -241,14 +216,14 @@ namespace RalreLor.Tests
             Assert.StartsWith("退出系统|拼接设备少于20台", Dialog("btn_wifi", PressOk));
             Assert.Equal(new[] { "SET:WIFI:net:secret" }, dev2.Commands());
             Ui.Main.BeginInvoke((Action)(() => Click("m_SetWifi")));
-            Form setWifi = Top();
+            Form setWifi = Ui.WaitFor(f => true);
             setWifi.Invoke((Action)(() =>
             {
                 setWifi.Controls["txt_ssid"].Text = "home";
                 setWifi.Controls["txt_password"].Text = "pw";
                 setWifi.BeginInvoke((Action)(() => ((Button)setWifi.Controls["btn_wifi"]).PerformClick()));
             }));
-            OnDialog(PressOk, setWifi);
+            Ui.OnDialog(PressOk, setWifi);
             setWifi.Invoke((Action)setWifi.Close);
             Assert.Equal(new[] { "SET:WIFI:home:pw" }, dev2.Commands());
             Assert.Empty(dev1.Commands(0));

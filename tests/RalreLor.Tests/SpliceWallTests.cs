@@ -22,7 +22,7 @@ namespace RalreLor.Tests
             {
                 var menu = Ui.Get<ToolStripMenuItem>("m_AddSplice");
                 ManualResetEvent closed = Begin(() => menu.PerformClick());
-                Form add = WaitFor(f => f is AddSplit);
+                Form add = Ui.WaitFor(f => f is AddSplit);
                 Ui.Run(() =>
                 {
                     ((Button)Find(add, "btn_Add")).PerformClick();
@@ -31,7 +31,7 @@ namespace RalreLor.Tests
                     Find(add, "tbWidth2").Text = "1"; Find(add, "tbHeight2").Text = "3";
                 });
                 Begin(() => ((Button)Find(add, "btn_DeviceCount")).PerformClick());
-                Form ask = WaitFor(f => f.Text == "Create a patchwork");
+                Form ask = Ui.WaitFor(f => f.Text == "Create a patchwork");
                 Ui.Run(() => ask.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
                 Assert.True(closed.WaitOne(5000));
 
@@ -65,7 +65,7 @@ namespace RalreLor.Tests
                     }
                     DataGridView grid = Grid(1);
                     ManualResetEvent closed = Begin(() => Handler("dataGridView1_CellMouseDoubleClick", grid, new DataGridViewCellMouseEventArgs(0, 2, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0))));
-                    Form select = WaitFor(f => f is SelectDevice);
+                    Form select = Ui.WaitFor(f => f is SelectDevice);
                     Ui.Run(() =>
                     {
                         var list = select.Controls.OfType<ListBox>().First();
@@ -123,19 +123,6 @@ namespace RalreLor.Tests
             var done = new ManualResetEvent(false);
             Ui.Main.BeginInvoke((Action)(() => { action(); done.Set(); }));
             return done;
-        }
-
-        /// <summary>Waits for a shown window that matches.</summary>
-        static Form WaitFor(Func<Form, bool> match)
-        {
-            for (int i = 0; i < 100; i++)
-            {
-                Form found = null;
-                Ui.Run(() => found = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f)));
-                if (found != null) return found;
-                Thread.Sleep(100);
-            }
-            throw new TimeoutException();
         }
 
         /// <summary>Puts back the fixture's walls: split1 2x1 with Sn1/Sn2, an empty 1x3 split2.</summary>

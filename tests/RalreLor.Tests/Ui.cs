@@ -65,28 +65,42 @@ namespace RalreLor.Tests
             return value;
         }
 
-        /// <summary>
-        /// Starts an action that opens a modal window, waits for that window, returns its text and
-        /// the text of its labels (a MessageBox's message: Mono's draws it, kept in msgbox_text), and
-        /// closes it.
-        /// </summary>
-        public static string CloseDialog(Action opens)
+        /// <summary>The shown window other than the main one that matches (the topmost), once it shows; null after 30 s.</summary>
+        public static Form WaitFor(Func<Form, bool> match)
         {
-            Main.BeginInvoke(opens);
             for (int i = 0; i < 300; i++)
             {
                 Thread.Sleep(100);
-                string text = null;
-                Run(() =>
-                {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
-                    if (dialog == null) return;
-                    text = dialog.Text + "|" + (dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog) ?? string.Join("|", dialog.Controls.Cast<Control>().Select(c => c.Text)));
-                    dialog.Close();
-                });
-                if (text != null) return text;
+                Form found = null;
+                Run(() => found = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != form && f.Visible && match(f)));
+                if (found != null) return found;
             }
             return null;
+        }
+
+        /// <summary>
+        /// Waits for the window on top of the main one (or of under), hands it to act on its own
+        /// thread (by default closes it), and returns its caption and its text: a MessageBox's
+        /// message (Mono's draws it, kept in msgbox_text) or the text of its controls.
+        /// </summary>
+        public static string OnDialog(Action<Form> act = null, Form under = null)
+        {
+            Form f = WaitFor(x => x != under);
+            if (f == null) return null;
+            string text = null;
+            f.Invoke((Action)(() =>
+            {
+                text = f.Text + "|" + (f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) ?? string.Join("|", f.Controls.Cast<Control>().Select(c => c.Text)));
+                (act ?? (x => x.Close()))(f);
+            }));
+            return text;
+        }
+
+        /// <summary>Starts an action that opens a modal window; returns that window's text and closes it.</summary>
+        public static string CloseDialog(Action opens)
+        {
+            Main.BeginInvoke(opens);
+            return OnDialog();
         }
     }
 }
