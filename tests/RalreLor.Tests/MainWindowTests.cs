@@ -1,4 +1,9 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using RalreLor.DB;
 using Xunit;
@@ -38,6 +43,36 @@ namespace RalreLor.Tests
             Ui.Run(() => { english.PerformClick(); text = Ui.Main.Text; });
             Assert.StartsWith("Holographic", text);
             Assert.Equal(0, new XmlHelper().GetXmlNodel("root", "split").lang);
+        }
+
+        /// <summary>
+        /// The built program in a folder of its own, under the test's display: closing its window
+        /// ends it with status 0. With this run's window holding port 8080 it first says that two
+        /// clients are open; that message box is closed the same way.
+        /// </summary>
+        [Fact]
+        public void ClosingTheWindowEndsTheProgram()
+        {
+            Ui.Run(() => { });
+            string dir = Path.Combine(Path.GetTempPath(), "ralrelor-close");
+            Directory.CreateDirectory(dir);
+            var closed = new HashSet<IntPtr>(X11.ShownWindows());
+            var program = Process.Start(new ProcessStartInfo("mono", "\"" + typeof(SplitMain).Assembly.Location + "\"") { WorkingDirectory = dir, UseShellExecute = false });
+            try
+            {
+                for (int i = 0; i < 600 && !program.HasExited; i++)
+                {
+                    Thread.Sleep(100);
+                    foreach (IntPtr window in X11.ShownWindows().Where(closed.Add))
+                        X11.Close(window);
+                }
+                Assert.True(program.WaitForExit(10000));
+                Assert.Equal(0, program.ExitCode);
+            }
+            finally
+            {
+                if (!program.HasExited) program.Kill();
+            }
         }
     }
 }

@@ -74,16 +74,17 @@ namespace RalreLor.Tests
             Ui.Run(start);
             string done = Ui.CloseDialog(() => { });
             Assert.Contains("Video processing has been completed", done);
-            SplitFileModel media = new XmlSerializerData().ReadPO(BaseData.XmlFilePath).Last();
+            List<SplitFileModel> all = new XmlSerializerData().ReadPO(BaseData.XmlFilePath);
+            SplitFileModel media = all.Last();
             Assert.Equal(mode, media.DisplayMode);
             SplitModel wall = BaseData.smList[0];
             for (int c = 1; c <= 2; c++)
             {
                 string dir = Path.Combine(Downloads, Sns[c - 1]);
                 Assert.True(peers[c - 1].Wait("DOWNLOAD:" + HttpProvider.Port));
-                // Each .md5 line names one staged file by its hash.
+                // Each .md5 line names one staged file by its hash: those of each medium added (all but the seeded one).
                 string[] lines = File.ReadAllLines(dir + ".md5");
-                Assert.Equal(new[] { media.FileID + ".mp4", media.FileID + ".msk.json", "main.json" }.OrderBy(x => x), lines.Select(l => Path.GetFileName(l)).OrderBy(x => x));
+                Assert.Equal(all.Skip(1).SelectMany(x => new[] { x.FileID + ".mp4", x.FileID + ".msk.json" }).Concat(new[] { "main.json" }).OrderBy(x => x), lines.Select(l => Path.GetFileName(l)).OrderBy(x => x));
                 foreach (string l in lines)
                     Assert.Equal(l.Substring(0, 32), Md5Of(Path.Combine(Downloads, l.Substring(35))));
                 var m = JsonConvert.DeserializeObject<split_msk>(File.ReadAllText(Path.Combine(dir, media.FileID + ".msk.json")));
@@ -114,18 +115,35 @@ namespace RalreLor.Tests
         }
 
         [Fact]
-        public void InscribeCutsATilePerFanAndRenamesARepeatedName()
+        public void InscribeCutsATilePerFan()
         {
             try
             {
-                // Named so that its name is the seeded medium's, "demo.mp4".
-                SplitFileModel media = AddVideo("rdb_in", Clip("demo.mp4.mp4"), 1);
-                Assert.Equal("demo.mp4(1)", media.FileName);
-                Assert.Contains("demo.mp4(1)", Ui.Get<ListBox>("lib_Media").Items.Cast<string>());
+                SplitFileModel media = AddVideo("rdb_in", Clip("in.mp4"), 1);
                 Assert.StartsWith("52x52 ", Tile(media, 0));
                 Assert.NotEqual(Tile(media, 0), Tile(media, 1));
             }
             finally { Restore(); }
+        }
+
+        [Fact]
+        public void ThreeAddsOfOneClipGetThreeNamesAndTheThirdPlaysItself()
+        {
+            var list = Ui.Get<ListBox>("lib_Media");
+            try
+            {
+                // Named so that its name is the seeded medium's, "demo.mp4".
+                string clip = Clip("demo.mp4.mp4");
+                SplitFileModel[] added = Enumerable.Range(0, 3).Select(i => AddVideo("rdb_in", clip, 1)).ToArray();
+                Assert.Equal(new[] { "demo.mp4", "demo.mp4(1)", "demo.mp4(2)", "demo.mp4(3)" }, list.Items.Cast<string>());
+                Ui.Run(() => list.SelectedIndex = 3);
+                Assert.True(peers[0].Wait("SET:PLAY:" + added[2].FileID));
+            }
+            finally
+            {
+                Ui.Run(() => list.SelectedIndex = -1);
+                Restore();
+            }
         }
 
         [Fact]

@@ -428,15 +428,11 @@ namespace RalreLor
 
             if (BaseData.Sfm != null)
             {
-                foreach (SplitFileModel fileItem in BaseData.Sfm)
+                // A name that the list holds gets "(n)", the first n whose name it does not hold.
+                string baseName = fileName;
+                for (int n = 1; BaseData.Sfm.Any(fileItem => fileItem.FileName == fileName); n++)
                 {
-                    // One pass only: a matching name gets "(1)" once, and the suffixed name is not
-                    // compared again.
-                    if (fileItem.FileName == fileName)
-                    {
-                        fileName += "(1)";
-                        break;
-                    }
+                    fileName = baseName + "(" + n + ")";
                 }
             }
 

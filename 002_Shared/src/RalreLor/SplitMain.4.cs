@@ -347,6 +347,9 @@ namespace RalreLor
 
         private void SplitMain_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Application.Exit raises FormClosing again: that inner call returns at once.
+            if (e.CloseReason == CloseReason.ApplicationExitCall)
+                return;
             try
             {
                 // Each exit call sits in its own try so a failure in one does not stop the next;
