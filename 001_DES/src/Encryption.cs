@@ -2,12 +2,14 @@ using System;
 using System.Security.Cryptography;
 using System.IO;
 using System.Text;
+using System.Configuration;
 
 namespace DES
 {
     public class Encryption
     {
-        private string _key ="CHANGEME";
+        // appSettings DesKey of the program that uses this library; "CHANGEME" where it sets none.
+        private string _key = ConfigurationManager.AppSettings["DesKey"] ?? "CHANGEME";
 
         public Encryption()
         {

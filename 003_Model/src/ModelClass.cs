@@ -44,19 +44,24 @@ namespace Model
         {
             if (!File.Exists(sFilePath))//如果该文件不存在则创建
             {
-                FileStream fsSourceSpace = new FileStream(sFilePath, FileMode.Create);
                 // A new file gets the buffer minus its first 8 bytes, so photoBytes must hold at
-                // least 8 bytes or the count goes negative and Write throws.
-                fsSourceSpace.Write(photoBytes, 8, photoBytes.Length - 8);
-                fsSourceSpace.Close();
+                // least 8 bytes or the count goes negative and Write throws; the file is closed
+                // either way.
+                using (FileStream fsSourceSpace = new FileStream(sFilePath, FileMode.Create))
+                {
+                    fsSourceSpace.Write(photoBytes, 8, photoBytes.Length - 8);
+                    fsSourceSpace.Close();
+                }
             }
             else//如果文件已经存在则追加到该文件
             {
                 // An existing file gets the whole buffer appended with no 8-byte skip, so repeated
                 // calls on one path concatenate data.
-                FileStream fsSourceSpace = new FileStream(sFilePath, FileMode.Append);
-                fsSourceSpace.Write(photoBytes, 0, photoBytes.Length);
-                fsSourceSpace.Close();
+                using (FileStream fsSourceSpace = new FileStream(sFilePath, FileMode.Append))
+                {
+                    fsSourceSpace.Write(photoBytes, 0, photoBytes.Length);
+                    fsSourceSpace.Close();
+                }
             }
         }
 

@@ -36,5 +36,10 @@ namespace Accord.Video.FFMPEG
                 }
             }
         }
+
+        /// <summary>The numbers are read at Open and no file stays open, so there is nothing to release.</summary>
+        public void Close()
+        {
+        }
     }
 }

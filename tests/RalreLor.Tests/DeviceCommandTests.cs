@@ -197,6 +197,15 @@ namespace RalreLor.Tests
             Directory.CreateDirectory(Path.GetDirectoryName(md5));
             bool made = !File.Exists(md5);
             if (made) File.WriteAllText(md5, "");
+            // First an entry queued with a tile that is gone since (the output folder cleared):
+            // the device is told and the queue goes on to the resend.
+            var entry = Shared.Models.fs_broadcast.GetClassValue(SplitMain.wsDc.First(d => d.Sn == Ui.Sn1).Fs_Broadcast);
+            entry.downloadState = Shared.Models.DownloadState.Initial;
+            entry.downloadEmpty = true;
+            entry.Path = Path.Combine(Path.GetTempPath(), "ralrelor-gone.mp4");
+            lock (Ui.Main.queueBroad) { Ui.Main.queueBroad.Clear(); Ui.Main.queueBroad.Enqueue(entry); Ui.Main.bDown = true; }
+            Assert.True(dev1.Wait("DOWNLOAD:" + RalreLor.control.HttpProvider.Port));
+            Assert.Equal("DOWNLOAD:SUCCESS:OK", dev1.Next());
             SplitMain.CurrentSn = Ui.Sn1;
             Click("btn_AgainSend");
             string got;

@@ -25,6 +25,13 @@ namespace RalreLor.Tests
             string secret = des.Encrypt("风扇 wall 42");
             Assert.NotEqual("风扇 wall 42", secret);
             Assert.Equal("风扇 wall 42", des.Decrypt(secret));
+            // The key is the one this program's settings give (App.config DesKey).
+            byte[] key = Encoding.ASCII.GetBytes("fanwall8");
+            using (var cipher = new DESCryptoServiceProvider { Key = key, IV = key })
+            {
+                byte[] plain = Encoding.UTF8.GetBytes("风扇 wall 42");
+                Assert.Equal(Convert.ToBase64String(cipher.CreateEncryptor().TransformFinalBlock(plain, 0, plain.Length)), secret);
+            }
         }
 
         [Fact]
@@ -75,6 +82,17 @@ namespace RalreLor.Tests
             Assert.Equal(2, AC.GetACIndex(AC.IndexToStata(back, 2)).Index);
             Assert.Null(AC.IndexToStata(null, 0));
             Assert.Null(AC.IndexToStata(null, 488));
+            // A new mode gives the index of that mode, not of the one before.
+            var auto = new ACModel { model = ACModel.Model.AUTO, temp = ACModel.Temp.TEMP20, speed = ACModel.Speed.LOW, direction = ACModel.Direction.WIND_OFF };
+            var cool = new ACModel { model = ACModel.Model.COOL, temp = ACModel.Temp.TEMP20, speed = ACModel.Speed.LOW, direction = ACModel.Direction.WIND_OFF };
+            Assert.Equal(AC.GetACIndex(cool).Index, AC.GetACIndex(auto, ACModel.Model.COOL).Index);
+        }
+
+        [Fact]
+        public void DeviceRecordReadsItsServerAddressesFromJson()
+        {
+            var dev = JsonConvert.DeserializeObject<reDevUrlAndDeviceInfoApiModel>("{'reDevUrl':{'api_url':'http://api','media_url':'http://media'}}");
+            Assert.Equal(new[] { "http://api", "http://media" }, new[] { dev.reDevUrl.api_url, dev.reDevUrl.media_url });
         }
 
         [Fact]
@@ -146,6 +164,7 @@ namespace RalreLor.Tests
             Assert.Equal(1024, DTTransformation.GetDeviceResolution("Q1"));
             Assert.Equal(362.5, DTTransformation.GetDeviceRadius(DT.M7));
             Assert.Equal("M6", DTTransformation.ConvertDeviceTypeToName((int)DT.F65));
+            Assert.Equal("S50", DTTransformation.ConvertDeviceTypeToName((int)DT.S5SB));
             Assert.Equal(DT.S10, DTTransformation.ConvertDeviceTypeToName(DT.F100));
             Assert.Equal(544, DTResolution.GetDeviceResolution(DT.S5));
             Assert.Equal(73, DTResolution.GetDeviceTypeID("m7"));
@@ -194,6 +213,14 @@ namespace RalreLor.Tests
                 if (back is wsMessage_Control c) c.Alt = null;
                 Assert.Equal(JsonConvert.SerializeObject(m), JsonConvert.SerializeObject(back));
             }
+            // A control frame with two Alt bytes before Index: Index and the tail are read after them.
+            List<byte> alt = frames[1].ToByte().ToList();
+            alt.InsertRange(alt.Count - 3, new byte[] { 0x61, 0x62 });
+            alt[2] = (byte)alt.Count;
+            var control = new wsMessage_Control();
+            control.FromByte(alt.ToArray());
+            Assert.Equal(new byte[] { 0x61, 0x62 }, control.Alt);
+            Assert.Equal(new[] { 4, 8 }, new int[] { control.Index, control.orderIndex });
             byte[] cut = frames[2].ToByte();
             Assert.Throws<ArgumentException>(() => new wsMessage_DevConfigure().FromByte(cut.Take(cut.Length - 3).ToArray()));
         }

@@ -41,12 +41,12 @@ namespace RalreLor.Tests
             }
         }
 
-        static string Clip(string name, string src = "testsrc", string size = "64x48")
+        static string Clip(string name, string src = "testsrc", string size = "64x48", string pixels = "yuv420p")
         {
             string dir = Path.Combine(Path.GetTempPath(), "ralrelor-media");
             Directory.CreateDirectory(dir);
             string path = Path.Combine(dir, name);
-            Process.Start(new ProcessStartInfo("ffmpeg", "-v error -f lavfi -i " + src + "=size=" + size + ":rate=24 -t 2 -pix_fmt yuv420p -y \"" + path + "\"") { UseShellExecute = false }).WaitForExit();
+            Process.Start(new ProcessStartInfo("ffmpeg", "-v error -f lavfi -i " + src + "=size=" + size + ":rate=24 -t 2 -pix_fmt " + pixels + " -y \"" + path + "\"") { UseShellExecute = false }).WaitForExit();
             return path;
         }
 
@@ -247,7 +247,7 @@ namespace RalreLor.Tests
         }
 
         [Fact]
-        public void AddRefusesNoFileAndAVideoOver4096()
+        public void AddRefusesNoFileAndAVideoOver4096AndEndsAfterAVideoError()
         {
             var btn = Ui.Get<Button>("btn_AddMedia");
             var txt = Ui.Get<TextBox>("txt_FileName");
@@ -258,6 +258,27 @@ namespace RalreLor.Tests
             Assert.Contains("less than 4096*4096", Ui.CloseDialog(() => btn.PerformClick()));
             Assert.Single(BaseData.Sfm);
             Assert.True(btn.Enabled);
+
+            // A first add (no fan has files yet) of an odd-sided video in Separate mode: it squares
+            // to 65x65, which its encoder refuses. The error is told once for each of the two
+            // walls, and the add still comes to its end.
+            var single = Ui.Get<RadioButton>("rdb_single");
+            var inscribe = Ui.Get<RadioButton>("rdb_in");
+            string odd = Clip("odd.mp4", "testsrc", "65x48", "yuv444p");
+            Restore();
+            try
+            {
+                Ui.Run(() => { single.Checked = true; txt.Text = odd; });
+                Ui.Main.BeginInvoke((Action)(() => btn.PerformClick()));
+                Assert.Contains("Video error", Ui.OnDialog());
+                Assert.Contains("Video error", Ui.OnDialog());
+                Assert.Contains("Video processing has been completed", Ui.OnDialog());
+            }
+            finally
+            {
+                Ui.Run(() => inscribe.Checked = true);
+                Restore();
+            }
         }
     }
 }

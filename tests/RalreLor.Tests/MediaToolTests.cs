@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
+using System.Threading.Tasks;
 using Accord.Video.FFMPEG;
 using RalreLor.control;
 using RalreLor.DB;
@@ -30,7 +31,7 @@ namespace RalreLor.Tests
         }
 
         [Fact]
-        public void AddBlackVideoThenClippingVideo()
+        public void PadCropResizeAndCutThroughTheExecutable()
         {
             string dir = Path.Combine(Path.GetTempPath(), "ralrelor-ffmpeg");
             Directory.CreateDirectory(dir);
@@ -50,6 +51,19 @@ namespace RalreLor.Tests
             Assert.Equal(100, reader.Width);
             Assert.Equal(80, reader.Height);
             Assert.True(reader.BitRate > 0);
+
+            // Resized twice onto one file: the second run overwrites the first one's output.
+            for (int i = 0; i < 2; i++)
+                Assert.True(Task.Run(() => ffmpegexe.ChangeSizeVideo(exe, dir + "\\clip.mp4", "50:40", dir + "\\small.mp4")).Wait(60000));
+            reader.Open(dir + "/small.mp4");
+            Assert.Equal(50, reader.Width);
+
+            // A cut at the size asked for, as long as the clip allows.
+            int time = 0;
+            File.Delete(dir + "/cut.mp4");
+            Assert.Equal(dir + "/cut.mp4", ffmpegexe.CatchImg(exe, dir + "/black.mp4", "100k", "60*48", "00:00:00", "00:00:01", dir + "/cut.mp4", ref time));
+            reader.Open(dir + "/cut.mp4");
+            Assert.Equal((60, 48, 1), (reader.Width, reader.Height, time));
         }
 
         [Fact]

@@ -28,8 +28,12 @@ namespace RalreLor.Tests
                     ((Button)Find(add, "btn_Add")).PerformClick();
                     ((Button)Find(add, "btn_reduce")).PerformClick();
                     Find(add, "tbWidth1").Text = "2"; Find(add, "tbHeight1").Text = "1";
-                    Find(add, "tbWidth2").Text = "1"; Find(add, "tbHeight2").Text = "3";
+                    Find(add, "tbWidth2").Text = "x"; Find(add, "tbHeight2").Text = "3";
                 });
+                // A column count that is no number is refused and the walls stay as they were.
+                Assert.Contains("whole numbers", Generate(add));
+                Assert.Equal(new[] { "split1", "split2" }, BaseData.smList.Select(w => w.name));
+                Ui.Run(() => Find(add, "tbWidth2").Text = "1");
                 Begin(() => ((Button)Find(add, "btn_DeviceCount")).PerformClick());
                 Form ask = Ui.WaitFor(f => f.Text == "Create a patchwork");
                 Ui.Run(() => ask.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
@@ -116,6 +120,15 @@ namespace RalreLor.Tests
             typeof(SplitMain).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Ui.Main, args);
 
         static Control Find(Form form, string name) => form.Controls.Find(name, true)[0];
+
+        /// <summary>Clicks Generate on the form, confirms, and returns the message that follows (closed).</summary>
+        static string Generate(Form add)
+        {
+            Begin(() => ((Button)Find(add, "btn_DeviceCount")).PerformClick());
+            Form ask = Ui.WaitFor(f => f.Text == "Create a patchwork");
+            Ui.Run(() => ask.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
+            return Ui.OnDialog(null, add, ask);
+        }
 
         /// <summary>Starts an action on the UI thread (one that opens a modal window); set once it has returned.</summary>
         static ManualResetEvent Begin(Action action)

@@ -17,6 +17,7 @@ namespace RalreLor.Tests
     {
         public const string Sn1 = "AABBCCDDEE01", Sn2 = "AABBCCDDEE02";
         static SplitMain form;
+        static readonly System.Collections.Generic.List<Form> closed = new System.Collections.Generic.List<Form>();
         /// <summary>The two fans of wall split1, said hello once the window is up.</summary>
         public static FakeDevice Dev1, Dev2;
 
@@ -79,14 +80,16 @@ namespace RalreLor.Tests
         }
 
         /// <summary>
-        /// Waits for the window on top of the main one (or of under), hands it to act on its own
+        /// Waits for the window on top of the main one (and of those under), hands it to act on its own
         /// thread (by default closes it), and returns its caption and its text: a MessageBox's
-        /// message (Mono's draws it, kept in msgbox_text) or the text of its controls.
+        /// message (Mono's draws it, kept in msgbox_text) or the text of its controls. A window it
+        /// closed is not taken again, though it may still show for a moment.
         /// </summary>
-        public static string OnDialog(Action<Form> act = null, Form under = null)
+        public static string OnDialog(Action<Form> act = null, params Form[] under)
         {
-            Form f = WaitFor(x => x != under);
+            Form f = WaitFor(x => !under.Contains(x) && !closed.Contains(x));
             if (f == null) return null;
+            if (act == null) closed.Add(f);
             string text = null;
             f.Invoke((Action)(() =>
             {

@@ -179,9 +179,9 @@ namespace RalreLor
             Button btn = (Button)sender;
             string btnname = btn.Name;
 
-            // The button is named "bu" plus the trimmed serial, so stripping "bu" gives the key
+            // The button is named "bu" plus the trimmed serial, so what follows "bu" is the key
             // for the matching "tb" text box.
-            string name = btnname.Replace("bu", "");
+            string name = btnname.Substring(2);
 
 
             OpenFileDialog ofdDialog = new OpenFileDialog();
@@ -228,7 +228,7 @@ namespace RalreLor
                         SplitMain.listAsyFile.Add(new asy_file()
                         {
                             filePath = txtitem.Text,
-                            sn = (txtitem.Name).ToUpper().Replace("TB", string.Empty),
+                            sn = (txtitem.Name).Substring(2).ToUpper(),
                         });
                     }
                 }

@@ -121,6 +121,7 @@ namespace RalreLor
                 xImgLeft = 0;//左侧边距等于0
                 finalWidth = fileReader.Width;//最终显示宽度等于电子屏宽度
             }
+            fileReader.Close();
             // With no padding on either axis the file is copied rather than re-encoded. File.Copy
             // needs the target to be absent, which the caller arranges.
             if (yImgTop == 0 && xImgLeft == 0) 
@@ -181,9 +182,9 @@ namespace RalreLor
                         var whxyStr = $"{rDiameter * 2}:{rDiameter * 2}:{j * spacing}:{i * spacing}";//计算设备显示范围
                         Console.WriteLine("i=" + i + ",j=" + j + " \r\n" + whxyStr);
                         var fileBytes = GetFileData(covertFile);
-                        // An empty converted file skips cropping and queueing for this tile. The
+                        // An empty or unreadable converted file skips cropping and queueing for this tile. The
                         // task still returns true, so progress advances.
-                        if (fileBytes.Length == 0) return true;
+                        if (fileBytes == null || fileBytes.Length == 0) return true;
                         ffmpegexe.ClippingVideo(ffmpegExe, covertFile, whxyStr, newFile);//按业务要求视频压缩                                                                                   
                         SplitMain.listMedia.Add(new SendMediaModel()
                         {
@@ -311,6 +312,7 @@ namespace RalreLor
                 xImgLeft = 0;//左侧边距等于0
                 finalWidth = fileReader.Width;//最终显示宽度等于电子屏宽度
             }
+            fileReader.Close();
             if (yImgTop == 0 && xImgLeft == 0)
             {
                 File.Copy(filePath, covertFile);
@@ -358,7 +360,7 @@ namespace RalreLor
                         var whxyStr = $"{rDiameter * 2}:{rDiameter * 2}:{j * spacing}:{i * spacing}";//计算设备显示范围
                         Console.WriteLine("i=" + i + ",j=" + j + " \r\n" + whxyStr);
                         var fileBytes = GetFileData(covertFile);
-                        if (fileBytes.Length == 0) return true;
+                        if (fileBytes == null || fileBytes.Length == 0) return true;
                         ffmpegexe.ClippingVideo(ffmpegExe, covertFile, whxyStr, newFile);//按业务要求视频压缩                                                                                 
                         SplitMain.listMedia.Add(new SendMediaModel()
                         {
@@ -420,6 +422,7 @@ namespace RalreLor
                 xImgLeft = 0;//左侧边距等于0
                 finalWidth = fileReader.Width;//最终显示宽度等于电子屏宽度
             }
+            fileReader.Close();
             // Always re-encoded, even for a video that is already square.
             ffmpegexe.AddBlackVideo(ffmpegExe, filePath, finalWidth, finalHeight, xImgLeft, yImgTop, covertFile);
 
@@ -463,7 +466,7 @@ namespace RalreLor
                         var item = splitData.items[i, j];
                         System.Console.WriteLine("i=" + i + ",j=" + j + " \r\n");
                         var fileBytes = GetFileData(newFile);
-                        if (fileBytes.Length == 0) return true;
+                        if (fileBytes == null || fileBytes.Length == 0) return true;
                         SplitMain.listMedia.Add(new SendMediaModel()
                         {
                             Sn = item.sn, File_Id = fileId, File_type = fileType, Play_count = playCount,
@@ -663,7 +666,7 @@ namespace RalreLor
             int id = 0;
             
             // Only a connection with this sn whose socket is open counts.
-            var deviceClient = SplitMain.wsDc.FirstOrDefault(x => x.Sn == sn & x.WsSocket.State() == WebSocketState.Open);
+            var deviceClient = SplitMain.wsDc.FirstOrDefault(x => x.Sn == sn && x.WsSocket?.State() == WebSocketState.Open);
             if (deviceClient == null)
                 return false;
             // Only the low 8 bits of this index go into each data packet, by the byte cast below.
@@ -700,6 +703,7 @@ namespace RalreLor
                 return Result;
 
             var fileBytes = GetFileData(file_path);
+            if (fileBytes == null) return false;
             long packIndex = 0;
             // Ceiling division. Example: 150000 bytes gives 2 full packets plus 1, so 3.
             int pack_count = fileBytes.Length / 65535 +
@@ -733,7 +737,7 @@ namespace RalreLor
                             }
                         }
                         await Task.Delay(100);
-                        deviceClient = SplitMain.wsDc.FirstOrDefault(x => x.Sn == sn & x.WsSocket.State() == WebSocketState.Open);
+                        deviceClient = SplitMain.wsDc.FirstOrDefault(x => x.Sn == sn && x.WsSocket?.State() == WebSocketState.Open);
                         if(deviceClient != null)
                         {
                             Console.WriteLine("重发 sn = " + sn+ " State="+ deviceClient.WsSocket.State());

@@ -55,10 +55,13 @@ namespace RalreLor
                 if (result1 == DialogResult.Cancel)
                     return;
             }
-            // The list is replaced only after confirmation. If a later step throws, for example on
-            // a non-numeric row or column, BaseData.smList is left holding only the groups read so
-            // far.
-            BaseData.smList = new List<SplitModel>();
+            // The groups are read into a new list that replaces BaseData.smList only once every
+            // group is read; a row or column that is not a whole number stops with a message and
+            // leaves the walls as they were.
+            List<SplitModel> smList = new List<SplitModel>();
+            // r.Next(10, 999) yields an id from 10 to 998. One generator serves every group: ones
+            // made in quick succession share a seed and would give every group the same id.
+            Random r = new Random();
             // Groups are read in this.Controls order, which is the order they were added. The
             // three buttons are not GroupBoxes and are skipped.
             foreach (Control item in this.Controls)
@@ -79,14 +82,17 @@ namespace RalreLor
                     string width = tb_width.Text;
                     string height = @tb_height.Text;
                     int diameter = DTTransformation.GetDeviceResolution(deviceType);
-                    // r.Next(10, 999) yields an id from 10 to 998.
-                    Random r = new Random();
                     // Width is the column count and height the row count, as the labels show. The
-                    // combo boxes accept typed text, so Convert.ToInt32 throws on anything that is
-                    // not a whole number.
-                    BaseData.smList.Add(SplitMain.CreateInstrance().GetSm(r.Next(10, 999), "split"+@devName, deviceType, Convert.ToInt32(width), Convert.ToInt32(height), diameter, first));
+                    // combo boxes accept typed text.
+                    if (!int.TryParse(width, out _) || !int.TryParse(height, out _))
+                    {
+                        MessageBox.Show(BaseData.sm.lang == 0 ? "Rows and columns must be whole numbers!" : "行数和列数必须是整数!");
+                        return;
+                    }
+                    smList.Add(SplitMain.CreateInstrance().GetSm(r.Next(10, 999), "split"+@devName, deviceType, Convert.ToInt32(width), Convert.ToInt32(height), diameter, first));
                 }
             }
+            BaseData.smList = smList;
 
             // The list is saved before the main window reloads its grids from it and switches tab.
             // This form closes last.
@@ -114,7 +120,7 @@ namespace RalreLor
             BaseData.sm.id = 0;
             BaseData.sm.main_id = string.Empty;
             BaseData.sm.main_ip = string.Empty;
-            BaseData.sm.name = string.Empty;
+            BaseData.sm.name = name;
             BaseData.sm.first = first;
             // Zero rows or columns gives an empty grid. A negative count throws OverflowException.
             BaseData.sm.items = new SplitItemModel[height, width];
@@ -441,6 +447,7 @@ namespace RalreLor
                     if (index == listCount)
                     {
                         this.Controls.Remove(item);
+                        item.Dispose();
                         // Stops right after removing, since changing Controls invalidates the
                         // enumeration in progress.
                         break;

@@ -254,7 +254,7 @@ namespace RalreLor
             {
                 // Only a client whose socket is open counts as online. A closed or missing one
                 // shows the offline message instead.
-                wsDeviceClient dc = SplitMain.wsDc.Where(x => x.Sn == CurrentSn & x.WsSocket.State() == WebSocketState.Open).FirstOrDefault();
+                wsDeviceClient dc = SplitMain.wsDc.Where(x => x.Sn == CurrentSn && x.WsSocket?.State() == WebSocketState.Open).FirstOrDefault();
                 if (dc == null)
                 {
                     MessageBox.Show("系统提示:选中的设备不在线!");
@@ -298,7 +298,7 @@ namespace RalreLor
         {
             if (CurrentSn != string.Empty)
             {
-                wsDeviceClient dc = SplitMain.wsDc.Where(x => x.Sn == CurrentSn & x.WsSocket.State() == WebSocketState.Open).FirstOrDefault();
+                wsDeviceClient dc = SplitMain.wsDc.Where(x => x.Sn == CurrentSn && x.WsSocket?.State() == WebSocketState.Open).FirstOrDefault();
                 if (dc == null)
                 {
                     MessageBox.Show("系统提示:选中的设备不在线!");
@@ -348,12 +348,17 @@ namespace RalreLor
                 CurrentCell = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 CurrentColumnIndex = e.ColumnIndex;
                 CurrentRowIndex = e.RowIndex;
-                // Empty cells and "0" leave CurrentSn at its previous value, even though the
-                // selected position has already moved to the new cell.
-                if (CurrentCell != null && CurrentCell.Value.ToString() != "" && CurrentCell.Value.ToString() != "0")
+                // Empty cells and "0" select no screen, so no command goes to one picked before.
+                if (CurrentCell != null && CurrentCell.Value != null && CurrentCell.Value.ToString() != "" && CurrentCell.Value.ToString() != "0")
                 {
                     string strValue = CurrentCell.Value.ToString().Trim();
                     CurrentSn = strValue;
+                    // Commands to this screen carry its id.
+                    CurrentDevId = BaseData.sm.items[e.RowIndex, e.ColumnIndex].id;
+                }
+                else
+                {
+                    CurrentSn = string.Empty;
                 }
             }
         }
@@ -386,11 +391,11 @@ namespace RalreLor
                             if (BaseData.sm.items[i, j].sn == dc.Sn)
                             {
                                 //当找到对象的时候关闭角度调节
-                                if (dc != null)
+                                if (dc != null && dc.WsSocket != null)
                                 {
                                     control_message model = new control_message();
                                     model.cmd = eMqCmd.wsDevControl;
-                                    model.destination = CurrentDevId;
+                                    model.destination = BaseData.sm.items[i, j].id;
                                     model.order = dc.WsSocket.GetSendIndex();
                                     model.pack_count = 1;
                                     model.pack_order = 1;
@@ -399,7 +404,7 @@ namespace RalreLor
                                         adjustment_value = 0,
                                         brightness_value = 0,
                                         file_id = 0,
-                                        id = CurrentDevId.ToString(),
+                                        id = BaseData.sm.items[i, j].id.ToString(),
                                         type = 1,
                                         value = 18,
                                     };
@@ -442,11 +447,11 @@ namespace RalreLor
                         {
                             if (BaseData.sm.items[i, j].sn == dc.Sn)
                             {
-                                if (dc != null)
+                                if (dc != null && dc.WsSocket != null)
                                 {
                                     control_message model = new control_message();
                                     model.cmd = eMqCmd.wsDevControl;
-                                    model.destination = CurrentDevId;
+                                    model.destination = BaseData.sm.items[i, j].id;
                                     model.order = dc.WsSocket.GetSendIndex();
                                     model.pack_count = 1;
                                     model.pack_order = 1;
@@ -455,7 +460,7 @@ namespace RalreLor
                                         adjustment_value = 0,
                                         brightness_value = 0,
                                         file_id = 0,
-                                        id = CurrentDevId.ToString(),
+                                        id = BaseData.sm.items[i, j].id.ToString(),
                                         type = 1,
                                         value = 17,
                                     };
@@ -483,13 +488,12 @@ namespace RalreLor
                 bool buseful = true;
                 // The selected screen must be online to become the lead. Its Sn and ip are what
                 // every other screen is told.
-                wsDeviceClient dc = SplitMain.wsDc.Where(x => x.Sn == CurrentSn & x.WsSocket.State() == WebSocketState.Open).FirstOrDefault();
+                wsDeviceClient dc = SplitMain.wsDc.Where(x => x.Sn == CurrentSn && x.WsSocket?.State() == WebSocketState.Open).FirstOrDefault();
                 if (dc != null)
                 {
                     //给设备发送主机设置请求
                     setting_splicing_message model = new setting_splicing_message();
                     model.cmd = eMqCmd.wsSettingSplicing;
-                    model.order = dc.WsSocket.GetSendIndex();
                     model.pack_count = 1;
                     model.pack_order = 1;
                     model.source = CurrentDevId;
@@ -518,13 +522,15 @@ namespace RalreLor
                                 model.properties.main_ip = dc.WsSocket.ip;
                                 // A screen without an open socket is skipped. buseful turns false
                                 // only when SendMessage returns false.
-                                wsDeviceClient bm = SplitMain.wsDc.Where(x => x.Sn == BaseData.sm.items[i, j].sn & x.WsSocket.State() == WebSocketState.Open).FirstOrDefault();
+                                wsDeviceClient bm = SplitMain.wsDc.Where(x => x.Sn == BaseData.sm.items[i, j].sn && x.WsSocket?.State() == WebSocketState.Open).FirstOrDefault();
                                 if (bm != null)
                                 {
+                                    // Each message takes the next send index of the connection it goes out on.
+                                    model.order = bm.WsSocket.GetSendIndex();
                                     bool bs = bm.WsSocket.SendMessage(JsonConvert.SerializeObject(model));
                                     if (bs == false) buseful = false;
                                 }
-                                Task.Delay(200);
+                                Task.Delay(200).Wait();
                             }
                         }
                     }
@@ -557,10 +563,11 @@ namespace RalreLor
 
         /// <summary>
         /// CheckedChanged fires for the button that loses its check as well as the one that gains
-        /// it. Switching modes therefore runs both handlers, and neither looks at Checked.
+        /// it, so each handler sends only when its own button is checked.
         /// </summary>
         private void radioButton1_CheckedChanged(object sender, EventArgs e)
         {
+            if (!radioButton1.Checked) return;
             int s = 7;
             control_message model = new control_message();
             model.cmd = eMqCmd.wsDevControl;
@@ -584,7 +591,7 @@ namespace RalreLor
                         {
                             if (BaseData.sm.items[i, j].sn == dc.Sn)
                             {
-                                if (dc != null)
+                                if (dc != null && dc.WsSocket != null)
                                 {
                                     // Here the id comes from the client's own Id, whereas the
                                     // angle commands use CurrentDevId.
@@ -610,6 +617,7 @@ namespace RalreLor
 
         private void radioButton2_CheckedChanged(object sender, EventArgs e)
         {
+            if (!radioButton2.Checked) return;
             int s = 15;
             control_message model = new control_message();
             model.cmd = eMqCmd.wsDevControl;
@@ -633,7 +641,7 @@ namespace RalreLor
                         {
                             if (BaseData.sm.items[i, j].sn == dc.Sn)
                             {
-                                if (dc != null)
+                                if (dc != null && dc.WsSocket != null)
                                 {
                                     model.properties = new fs_control()
                                     {
@@ -677,7 +685,7 @@ namespace RalreLor
                         else
                         {
                             //使用linq筛选出ws属性里面的sn相等的并且socket是为open的状态的值
-                            wsDeviceClient dc = SplitMain.wsDc.Where(x => x.Sn == BaseData.sm.items[i, j].sn && x.WsSocket.State() == WebSocketState.Open).FirstOrDefault();
+                            wsDeviceClient dc = SplitMain.wsDc.Where(x => x.Sn == BaseData.sm.items[i, j].sn && x.WsSocket?.State() == WebSocketState.Open).FirstOrDefault();
                             if (dc == null)
                             {
 
@@ -711,7 +719,7 @@ namespace RalreLor
                                 model.properties = properties;
                                 //发送消息对象
                                 buseful = dc.WsSocket.SendMessage(JsonConvert.SerializeObject(model));
-                                Task.Delay(200);
+                                Task.Delay(200).Wait();
                             }
                         }
                     }

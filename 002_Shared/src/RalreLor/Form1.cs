@@ -17,13 +17,12 @@ namespace RalreLor
         }
 
         /// <summary>
-        /// Fixed 5x5 slots; cell (i, j) is stored at index i * 5 + j, so width or height above 5
-        /// overruns the array.
+        /// One slot per cell of the wall; cell (i, j) is stored at index i * width + j.
         /// </summary>
         Rectangle[] rects;
 
         //标记数组选中
-        int[,] s = new int[5, 5];
+        int[,] s;
 
         /// <summary>
         /// The rectangle last hit by a mouse press; OnPaint matches it against rects to find the
@@ -47,14 +46,15 @@ namespace RalreLor
             DB.XmlHelper xm = new DB.XmlHelper();
             //获取拼接数据
             BaseData.sm = xm.GetXmlNodel("root", "split");
-            rects = new Rectangle[25];
+            rects = new Rectangle[BaseData.sm.height * BaseData.sm.width];
+            s = new int[BaseData.sm.height, BaseData.sm.width];
             for (var i = 0; i < BaseData.sm.height; i++)
             {
                 for (var j = 0; j < BaseData.sm.width; j++)
                 {
                     // The outer loop index moves along x and the inner along y, and the slot index
-                    // uses the outer index as the row of five.
-                    rects[i * 5 + j] = new Rectangle(left + i * x, top + j * x, x - 2, x - 2);
+                    // uses the outer index as the row.
+                    rects[i * BaseData.sm.width + j] = new Rectangle(left + i * x, top + j * x, x - 2, x - 2);
                     Label l = new Label();
                     l.Text = i + "-" + j;
                     l.Visible = true;//显示出来
@@ -70,22 +70,25 @@ namespace RalreLor
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            // Only a paint that follows a mouse press toggles a cell; other repaints (resize,
-            // uncover) return at once.
+            // Every paint draws the grid and fills the marked cells; only a paint that follows a
+            // mouse press goes on to toggle a cell.
+            e.Graphics.DrawRectangles(System.Drawing.Pens.Black, this.rects);
+            for (var i = 0; i < BaseData.sm.height; i++)
+                for (var j = 0; j < BaseData.sm.width; j++)
+                    if (s[i, j] == 1) e.Graphics.FillRectangle(System.Drawing.Brushes.Green, rects[i * BaseData.sm.width + j]);
             if (!this.MouseDownFlag) return;
             // Cleared before the dialog opens so the repaint it triggers does not toggle the same
             // cell again.
             this.MouseDownFlag = false;
             System.Drawing.Graphics g = e.Graphics;
             bool isfor = false;
-            for (var i = 0; i < BaseData.sm.width; i++)
+            for (var i = 0; i < BaseData.sm.height; i++)
             {
-                for (var j = 0; j < BaseData.sm.height; j++)
+                for (var j = 0; j < BaseData.sm.width; j++)
                 {
                     g.DrawRectangles(System.Drawing.Pens.Black, this.rects);
-                    // Unfilled slots are Rectangle.Empty, so they equal fill only while fill is
-                    // still empty.
-                    if (rects[i*5+j] == fill)
+                    // Only the slot of the cell the press hit equals fill.
+                    if (rects[i * BaseData.sm.width + j] == fill)
                     {
                         if (s[i,j]==0)
                         {
@@ -93,13 +96,15 @@ namespace RalreLor
                             // click clears the mark without a dialog.
                             s[i, j] = 1;
                             //弹出修改当前机子的页面
-                            SelectDevice vr = new SelectDevice();
-                            vr.ShowDialog();
+                            using (SelectDevice vr = new SelectDevice())
+                                vr.ShowDialog();
                         }
                         else
                         {
                             s[i, j] = 0;
                         }
+                        // Paints the new mark.
+                        this.Invalidate();
 
                         isfor = true;
                         break;
@@ -114,7 +119,7 @@ namespace RalreLor
 
         private void OnMouseDown(object sender, MouseEventArgs e)
         {
-            // rects holds 25 slots; the unused ones are empty and contain no point.
+            // rects holds one slot per cell.
             foreach (var rect in rects)
             {
                 if (rect.Contains(e.X, e.Y))

@@ -208,6 +208,8 @@ namespace RalreLor
                     catch (Exception err)
                     {
                         string s = err.Message;
+                        // The tile never reached listMedia: count it off as well.
+                        sendMediaCount -= 1;
                         if (BaseData.sm.lang == 0)
                         {
                             MessageBox.Show("System prompt: " + _i + " - " + _j + "position, the file path = " + newFile + "\r " + "\n error Message =" + err.Message);
@@ -410,6 +412,8 @@ namespace RalreLor
                     catch (Exception err)
                     {
                         string s = err.Message;
+                        // The tile never reached listMedia: count it off as well.
+                        sendMediaCount -= 1;
                         if (BaseData.sm.lang == 0)
                         {
                             MessageBox.Show("System prompt: " + _i + " - " + _j + "position, the file path = " + newFile + "\r " + "\n error Message =" + err.Message);
@@ -479,9 +483,11 @@ namespace RalreLor
             // Every device gets this same whole file; nothing is cropped per tile.
             string newFile = covertFile;
             byte[] fileBytes = MRFile.GetFileData(newFile);
-            // An empty or unreadable padded file stops here before any device is queued.
+            // An empty or unreadable padded file stops here before any device is queued; no tile
+            // is left for SendBuf to wait for.
             if (fileBytes == null || fileBytes.Length == 0)
             {
+                sendMediaCount = 0;
                 if (BaseData.sm.lang == 0)
                 {
                     MessageBox.Show("System prompt: Video error!");
@@ -666,6 +672,8 @@ namespace RalreLor
                                 {
                                     string s = err.Message;
                                     Console.WriteLine("发送出错：" + err.Message);
+                                    // A tile that cannot be staged is dropped, so each is counted once.
+                                    listMedia.Remove(item);
                                 }
                             }
                             else
@@ -678,8 +686,7 @@ namespace RalreLor
                         // The count drops once per item visited, whether it was staged, missing or
                         // failed.
                         sendMediaCount -= 1;
-                        // Only staged items move to listTemp; a failed one stays in listMedia and
-                        // is tried again on the next pass.
+                        // Only staged items move to listTemp.
                         if (item.Send_count >= 1)
                         {
                             listTemp.Add(item);
@@ -745,7 +752,7 @@ namespace RalreLor
             if (Result)
             {
                 // Send_count rises only when every copy and write above succeeded; an exception
-                // skips it and leaves the item for another pass.
+                // skips it and SendBuf drops the item.
                 item.Send_count += 1;
             }
             return fileid;
@@ -824,7 +831,7 @@ namespace RalreLor
             int id = 0;
             //发送传输命令
             //检查是否存在
-            wsDeviceClient Device = wsDc.FirstOrDefault(p => p.Sn == sn & p.WsSocket.State() == WebSocketState.Open);
+            wsDeviceClient Device = wsDc.FirstOrDefault(p => p.Sn == sn && p.WsSocket?.State() == WebSocketState.Open);
 
             //获取设备存在
             if (Device == null) return false;
@@ -866,6 +873,7 @@ namespace RalreLor
 
             //砍切包
             byte[] fileBytes = MRFile.GetFileData(file_path);
+            if (fileBytes == null) return false;
             long packIndex = 0;
             //总包数
             int pack_count = (fileBytes.Length / 65535) + (fileBytes.Length % 65535 == 0 ? 0 : 1);
@@ -903,7 +911,7 @@ namespace RalreLor
                             if (Result == true) break;
 
                             await Task.Delay(100);
-                            Device = wsDc.FirstOrDefault(p => p.Sn == sn & p.WsSocket.State() == WebSocketState.Open);
+                            Device = wsDc.FirstOrDefault(p => p.Sn == sn && p.WsSocket?.State() == WebSocketState.Open);
                             if (Device != null)
                             {
                                 Console.WriteLine("重发 sn = " + sn + " State=" + Device.WsSocket.State().ToString());
@@ -916,7 +924,7 @@ namespace RalreLor
                         else
                         {
                             await Task.Delay(100);
-                            Device = wsDc.FirstOrDefault(p => p.Sn == sn & p.WsSocket.State() == WebSocketState.Open);
+                            Device = wsDc.FirstOrDefault(p => p.Sn == sn && p.WsSocket?.State() == WebSocketState.Open);
                             if (Device != null)
                             {
                                 Console.WriteLine("重发 sn = " + sn + " State=" + Device.WsSocket.State().ToString());

@@ -64,7 +64,7 @@ namespace RalreLor
                 {
                     if (BaseData.smList == null)
                     {
-                        BaseData.Sfm = new List<SplitFileModel>();
+                        BaseData.smList = new List<SplitModel>();
                     }
                     if (BaseData.sm.lang == 0)
                     {
@@ -504,6 +504,7 @@ namespace RalreLor
                         MessageBox.Show("系统提示:视频分辨率只能是4096*4096以下的");
 
                     }
+                    input_file.Close();
                     // Returning here also skips the send, which starts only after the last model.
                     // AddMediaOK is left unset.
                     return;
@@ -527,6 +528,7 @@ namespace RalreLor
                         CreateInstrance().AsyVideoProcessing(fileId, x + 1, filePath, input_file, filePath_merge, vWidth, vHeight, model, display_mode, fileName, vType, playCount, residenceTime, directory, vDiameter, pageSize, pageCount);
                         break;
                 }
+                input_file.Close();
                 // SendDown only acts on the last model index, so the upload starts once, after
                 // every split model has been processed.
                 CreateInstrance().SendDown(x, fileId);
@@ -604,9 +606,10 @@ namespace RalreLor
             ///step 1 : 创建子线程启动窗口
             MethodInvoker dele = new MethodInvoker(ShowProcessBar);
             this.BeginInvoke(dele);
-            // This gives ShowProcessBar time to run on the UI thread and assign myIncrease before
-            // the first Invoke below uses it.
-            System.Threading.Thread.Sleep(100);
+            // Waits until ShowProcessBar has run on the UI thread and assigned myIncrease, which
+            // the first Invoke below uses.
+            while (myIncrease == null)
+                System.Threading.Thread.Sleep(100);
             ///step 2 : 增加进度条
             object objProxy = null;
             for (int i = 0; i < vMax; i++)
@@ -624,6 +627,7 @@ namespace RalreLor
             myIncrease = new IncreaseHandle(myProcessBar.Increase);
             myProcessBar.ShowDialog();
             myProcessBar = null;
+            myIncrease = null;
         }
 
         private void DeleteFile(int fileid)

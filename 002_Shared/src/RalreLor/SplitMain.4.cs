@@ -794,9 +794,8 @@ namespace RalreLor
             CurrentColumnIndex = e.ColumnIndex;
             CurrentRowIndex = e.RowIndex;
 
-            // Empty cells and cells holding "0" carry no device; a cell whose Value is null would
-            // throw here.
-            if (CurrentCell != null && CurrentCell.Value.ToString() != "" && CurrentCell.Value.ToString() != "0")
+            // Empty cells, cells with no value and cells holding "0" carry no device.
+            if (CurrentCell != null && CurrentCell.Value != null && CurrentCell.Value.ToString() != "" && CurrentCell.Value.ToString() != "0")
             {
                 string sn = CurrentCell.Value.ToString().Trim();
                 // Clicking the selected device again clears the list, so it works as a toggle of a

@@ -162,8 +162,8 @@ namespace RalreLor
             btn_CloseAngle.Text = "Off deg";
             btn_reduce.Text = "Angle -";
             btn_add.Text = "Angle +";
-            radioButton1.Text = "Dark";
-            radioButton2.Text = "Right";
+            radioButton1.Text = "Normal light";
+            radioButton2.Text = "Highlight";
             label5.Text = "Password";
             btn_wifi.Text = "Suppose WIFI";
 
@@ -171,7 +171,7 @@ namespace RalreLor
 
         
 
-            控制ToolStripMenuItem.Text = "ToolStripMenuItem";
+            控制ToolStripMenuItem.Text = "Control";
             m_AddSplice.Text = "AddSplice";
             m_Timingswitch.Text = "Timingswitch";
             m_SetWifi.Text = "SetWifi";

@@ -448,7 +448,9 @@ namespace RalreLor
                             }
                             catch (Exception ex)
                             {
+                                // Told once, not once per cell.
                                 ShowSameClient(ex.Message);
+                                return;
                             }
                         }
                     }

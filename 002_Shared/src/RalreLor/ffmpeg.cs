@@ -83,8 +83,8 @@ namespace RalreLor
             }
             catch (Exception ex)
             {
-                // Any failure is swallowed; callers see no sign the crop did not happen.
                 string s = ex.Message;
+                throw;
             }
         }
 
@@ -109,9 +109,9 @@ namespace RalreLor
                 // unchanged.
                 fileName = fileName.Replace("\\", "/");
                 outputName = outputName.Replace("\\", "/");
-                // Only scale is applied; without -y an existing output makes ffmpeg wait on its
+                // Only scale is applied; -y overwrites an existing output instead of asking on the
                 // redirected stdin.
-                string s = " -i " + fileName + " -vf scale='" + wh + "' " + outputName;
+                string s = " -i " + fileName + " -vf scale='" + wh + "' " + outputName + " -y";
                 Process p = new Process();
                 p.StartInfo.FileName = ffmpeg;
                 p.StartInfo.Arguments = s;
@@ -129,7 +129,9 @@ namespace RalreLor
                 p.Close();
             }
             catch
-            { }
+            {
+                throw;
+            }
         }
     }
 

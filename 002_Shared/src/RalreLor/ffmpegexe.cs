@@ -17,7 +17,6 @@ namespace RalreLor
         public static string CatchImg(string ffmpeg,string fileName, string BitRate, string sizeOfImg, string startTime, string endTime, string imgFile, ref int time)
         {
             string widthAndHeight = sizeOfImg.Replace("*", ":");
-            widthAndHeight = "5200:5200";
             string fps = "24";
             try
             {
@@ -195,6 +194,9 @@ namespace RalreLor
                     if (!(ret >= 0 && ret != ffmpeg.AVERROR_EOF) || ret == ffmpeg.AVERROR(ffmpeg.EAGAIN))
                     {
                         Console.WriteLine("rev packet error.--->" + ret);
+                        ffmpeg.av_frame_free(&pFrame);
+                        ffmpeg.av_frame_free(&outFrame);
+                        ffmpeg.av_packet_unref(&pkt);
                         break;
                     }
                     // A single packet can yield several frames, so receive is called until the
@@ -202,8 +204,9 @@ namespace RalreLor
                     while (ret >= 0)
                     {
                         ret = ffmpeg.avcodec_receive_frame(ctx, pFrame);
-                        if (ret == ffmpeg.AVERROR(ffmpeg.EAGAIN) || flags == ffmpeg.AVERROR_EOF)
+                        if (ret == ffmpeg.AVERROR(ffmpeg.EAGAIN) || ret == ffmpeg.AVERROR_EOF)
                         {
+                            flags = ret;
                             break;
                         }
                         else if (ret < 0)
@@ -243,7 +246,8 @@ namespace RalreLor
                     if (!(ret >= 0 && ret != ffmpeg.AVERROR_EOF) || ret == ffmpeg.AVERROR(ffmpeg.EAGAIN))
                     {
                         Console.WriteLine("revtmp AUDIO error.--->" + ret);
-                        ffmpeg.av_frame_unref(pFrame);
+                        ffmpeg.av_frame_free(&pFrame);
+                        ffmpeg.av_packet_unref(&pkt);
                         break;
                     }
                     while (ret >= 0)
@@ -278,6 +282,8 @@ namespace RalreLor
                 ffmpeg.av_packet_unref(&pkt);
                 frameRev++;
             }
+            ffmpeg.av_packet_free(&enc_pkt);
+            ffmpeg.av_packet_free(&enc_pkt1);
 
             return flags == ffmpeg.AVERROR_EOF ? 1 : 0;
         }
@@ -314,7 +320,12 @@ namespace RalreLor
             inputs->next = null;
             int ret = ffmpeg.avfilter_graph_parse_ptr(filterGraph, scaleSpec, &inputs, &outputs, null);
             if (ret < 0)
+            {
+                ffmpeg.avfilter_inout_free(&inputs);
+                ffmpeg.avfilter_inout_free(&outputs);
+                ffmpeg.avfilter_graph_free(&filterGraph);
                 return;
+            }
 
             ffmpeg.avfilter_graph_config(filterGraph, null);
             ffmpeg.av_buffersrc_add_frame(bufferSrcContext, inputFrame);
@@ -353,8 +364,13 @@ namespace RalreLor
             inputs->pad_idx = 0;
             inputs->next = null;
             string scaleSpec = "crop=" + whxy;
-            ffmpeg.avfilter_graph_parse_ptr(filterGraph, scaleSpec, &inputs, &outputs, null);
-            ffmpeg.avfilter_graph_config(filterGraph, null);
+            if (ffmpeg.avfilter_graph_parse_ptr(filterGraph, scaleSpec, &inputs, &outputs, null) < 0 || ffmpeg.avfilter_graph_config(filterGraph, null) < 0)
+            {
+                ffmpeg.avfilter_inout_free(&inputs);
+                ffmpeg.avfilter_inout_free(&outputs);
+                ffmpeg.avfilter_graph_free(&filterGraph);
+                return;
+            }
             ffmpeg.av_buffersrc_add_frame(bufferSrcContext, inputFrame);
 
             ffmpeg.av_buffersink_get_frame(bufferSinkContext, outputFrame);
@@ -396,13 +412,17 @@ namespace RalreLor
                     if (!(ret >= 0 && ret != ffmpeg.AVERROR_EOF) || ret == ffmpeg.AVERROR(ffmpeg.EAGAIN))
                     {
                         Console.WriteLine("rev packet error.--->" + ret);
+                        ffmpeg.av_frame_free(&pFrame);
+                        ffmpeg.av_frame_free(&outFrame);
+                        ffmpeg.av_packet_unref(&pkt);
                         break;
                     }
                     while (ret >= 0)
                     {
                         ret = ffmpeg.avcodec_receive_frame(ctx, pFrame);
-                        if (ret == ffmpeg.AVERROR(ffmpeg.EAGAIN) || flags == ffmpeg.AVERROR_EOF)
+                        if (ret == ffmpeg.AVERROR(ffmpeg.EAGAIN) || ret == ffmpeg.AVERROR_EOF)
                         {
+                            flags = ret;
                             break;
                         }
                         else if (ret < 0)
@@ -437,7 +457,8 @@ namespace RalreLor
                     if (!(ret >= 0 && ret != ffmpeg.AVERROR_EOF) || ret == ffmpeg.AVERROR(ffmpeg.EAGAIN))
                     {
                         Console.WriteLine("revtmp AUDIO error.--->" + ret);
-                        ffmpeg.av_frame_unref(pFrame);
+                        ffmpeg.av_frame_free(&pFrame);
+                        ffmpeg.av_packet_unref(&pkt);
                         break;
                     }
                     while (ret >= 0)
@@ -472,6 +493,8 @@ namespace RalreLor
                 ffmpeg.av_packet_unref(&pkt);
                 frameRev++;
             }
+            ffmpeg.av_packet_free(&enc_pkt);
+            ffmpeg.av_packet_free(&enc_pkt1);
 
             return flags == ffmpeg.AVERROR_EOF ? 1 : 0;
         }
@@ -508,13 +531,17 @@ namespace RalreLor
                     if (!(ret >= 0 && ret != ffmpeg.AVERROR_EOF) || ret == ffmpeg.AVERROR(ffmpeg.EAGAIN))
                     {
                         Console.WriteLine("rev packet error.--->" + ret);
+                        ffmpeg.av_frame_free(&pFrame);
+                        ffmpeg.av_frame_free(&outFrame);
+                        ffmpeg.av_packet_unref(&pkt);
                         break;
                     }
                     while (ret >= 0)
                     {
                         ret = ffmpeg.avcodec_receive_frame(ctx, pFrame);
-                        if (ret == ffmpeg.AVERROR(ffmpeg.EAGAIN) || flags == ffmpeg.AVERROR_EOF)
+                        if (ret == ffmpeg.AVERROR(ffmpeg.EAGAIN) || ret == ffmpeg.AVERROR_EOF)
                         {
+                            flags = ret;
                             break;
                         }
                         else if (ret < 0)
@@ -549,7 +576,8 @@ namespace RalreLor
                     if (!(ret >= 0 && ret != ffmpeg.AVERROR_EOF) || ret == ffmpeg.AVERROR(ffmpeg.EAGAIN))
                     {
                         Console.WriteLine("revtmp AUDIO error.--->" + ret);
-                        ffmpeg.av_frame_unref(pFrame);
+                        ffmpeg.av_frame_free(&pFrame);
+                        ffmpeg.av_packet_unref(&pkt);
                         break;
                     }
                     while (ret >= 0)
@@ -585,6 +613,8 @@ namespace RalreLor
                 ffmpeg.av_packet_unref(&pkt);
                 frameRev++;
             }
+            ffmpeg.av_packet_free(&enc_pkt);
+            ffmpeg.av_packet_free(&enc_pkt1);
 
             return flags == ffmpeg.AVERROR_EOF ? 1 : 0;
         }
@@ -632,7 +662,10 @@ namespace RalreLor
                 return null;
 
             if ((averror = ffmpeg.avformat_find_stream_info(formatCtx, null)) != 0)
+            {
+                ffmpeg.avformat_close_input(&formatCtx);
                 return null;
+            }
 
             return formatCtx;
 

@@ -11,10 +11,12 @@ namespace RalreLor.helper
             ffmpeg.avdevice_register_all();           //这两行必须加
             ffmpeg.avformat_network_init();
         }
+        // Held here so that the collector does not free the delegate that native code calls.
+        private static av_log_set_callback_callback logCallback;
         public static unsafe void LogSetting(int loglevel)
         {
             ffmpeg.av_log_set_level(loglevel);
-            av_log_set_callback_callback logCallback = (p0, level, format, vl) =>
+            logCallback = (p0, level, format, vl) =>
             {
                 // Skips messages more verbose than the current level, so only messages at or below
                 // it are formatted.

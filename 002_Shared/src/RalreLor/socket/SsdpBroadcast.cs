@@ -129,14 +129,11 @@ namespace RalreLor.socket
                                                 {
                                                     Console.WriteLine(ex.Message);
                                                 }
-                                                if (fi != null)
+                                                // A file that is gone keeps the last time.
+                                                if (fi != null && fi.Exists)
                                                 {
-                                                    singleConnectTime = Convert.ToInt32(Math.Ceiling(fi.Length / 1024.00) / 1024 * 1.5);//大概一秒钟传输1M
+                                                    singleConnectTime = Convert.ToInt32(Math.Ceiling(fi.Length / 1024.00 / 1024 * 1.5));//大概一秒钟传输1M
                                                 }
-                                            }
-                                            else
-                                            {
-                                                break;
                                             }
                                             try
                                             {
@@ -156,6 +153,9 @@ namespace RalreLor.socket
                                         else
                                         {
                                             log.PrintLog("http", "socket", "nomd5:" + md5);
+                                            // Nothing to fetch yet: the entry leaves the queue, so that
+                                            // the queue can drain; the next add queues the device again.
+                                            break;
                                         }
                                     }
                                     SplitMain.CreateInstrance().queueBroad.Enqueue(result);
@@ -183,7 +183,8 @@ namespace RalreLor.socket
                                 SplitMain.CreateInstrance().SetTextMessage(5, 100);
                                 StartDown = false;
                             }
-                            Thread.Sleep(5000);
+                            // Waits without holding the queue, which the receive thread updates.
+                            Monitor.Wait(SplitMain.CreateInstrance().queueBroad, 5000);
                         }
                     }
 

@@ -397,13 +397,14 @@ namespace Shared.BLL
         }
 
         /// <summary>
-        /// The index is chosen from the mode the object had before it is overwritten with mode. For
-        /// example, changing from AUTO to COOL still gives index 483 on this call.
+        /// Sets the mode and recomputes the index from the new mode: changing from AUTO to COOL
+        /// gives the packed COOL index, not 483.
         /// </summary>
         public static ACModel GetACIndex(ACModel ac, ACModel.Model mode)
         {
             if (ac == null)
                 ac = new ACModel();
+            ac.model = mode;
             if (ac.model == ACModel.Model.AUTO)
             {
                 ac.model = mode;

@@ -93,7 +93,7 @@ namespace Shared.Models
 			text = text.Replace("F65", "M6").Replace("F75", "M7").Replace("M6B", "M6").Replace("M7B", "M7").Replace("M6C", "M6").Replace("M7C", "M7");
 			text = text.Replace("F4", "S4").Replace("S4B", "S4").Replace("S4C", "S4").Replace("F6", "S6").Replace("S6B", "S6").Replace("S6C", "S6");
 			text = text.Replace("F5", "S5").Replace("S5B", "S5").Replace("S5C", "S5").Replace("F7", "S7").Replace("S7B", "S7").Replace("S7C", "S7");
-			text = text.Replace("S5S", "S50").Replace("S5A", "S50").Replace("S5SB", "S50").Replace("S5SC", "S50");
+			text = text.Replace("S5SB", "S50").Replace("S5SC", "S50").Replace("S5S", "S50").Replace("S5A", "S50");
 			text = text.Replace("S8A", "S8").Replace("S8B", "S8").Replace("S8C", "S8").Replace("S9A", "S9").Replace("S9B", "S9").Replace("S9C", "S9").Replace("S6LA", "S6L").Replace("S6LB", "S6L").Replace("S6LC", "S6L").Replace("D5A", "D5");
 			text = text.Replace("S5S", "S50").Replace("S5A", "S50");
 			return text;

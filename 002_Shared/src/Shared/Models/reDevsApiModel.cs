@@ -414,9 +414,8 @@ namespace Shared.Models
         public string device_id { get; set; }
     }
     /// <summary>
-    /// Set of server addresses the device uses. It has no parameterless constructor, so
-    /// Newtonsoft.Json fills the fields through the constructor whose parameter names match the
-    /// JSON keys, and sets the remaining properties afterwards.
+    /// Set of server addresses the device uses. Newtonsoft.Json builds it with the parameterless
+    /// constructor and sets each property from the JSON key of the same name.
     /// </summary>
     public class reDevUrlApiModel
     {
@@ -478,6 +477,10 @@ namespace Shared.Models
         /// 是否是国内code
         /// </summary>
         public int environmental_science { get; set; }
+
+        public reDevUrlApiModel()
+        {
+        }
 
         /// <summary>
         /// Fills only the four core addresses; all other URLs stay null.

@@ -47,7 +47,8 @@ namespace Shared.Models
 		{
 			base.FromByte(buf);
 			int num = headSize;
-			int num2 = (int)head.Length - headSize - 11;
+			// Alt is what Length leaves after the head, the 11 bytes of fields and the 2-byte tail.
+			int num2 = (int)head.Length - headSize - 13;
 			Type = buf[num];
 			num++;
 			id = System.BitConverter.ToInt32(buf, num);
@@ -64,6 +65,7 @@ namespace Shared.Models
 			{
 				Alt = new byte[num2];
 				System.Array.Copy(buf, num, Alt, 0, Alt.Length);
+				num += Alt.Length;
 			}
 			Index = buf[num];
 			num++;

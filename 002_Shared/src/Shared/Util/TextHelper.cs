@@ -243,8 +243,8 @@ namespace Shared.Util
         /// <returns>类型.string</returns>
         public static string ToSBC<T>(this T input)
         {
-            // No null check here: a null input throws on GetType, unlike ToDBC.
-            if (input.GetType() != typeof(System.String))
+            // A null input gives an empty string, as a non-string one does.
+            if (input == null || input.GetType() != typeof(System.String))
             {
                 return string.Empty;
             }
@@ -440,10 +440,13 @@ namespace Shared.Util
             }
             while (index >= 0);
 
-            // Second pass on the forms without separators. startIndex is not reset here, so this
-            // pass starts searching where the first one stopped.
+            // Second pass on the forms without separators, searched from the start. A name that
+            // is nothing but separators matches nothing.
             temps = temps.Replace("-", "").Replace("_", "").Replace("/", "").Replace(" ", string.Empty);
             tempd = tempd.Replace("-", "").Replace("_", "").Replace("/", "").Replace(" ", string.Empty);
+            if (tempd.Length == 0)
+                return false;
+            startIndex = 0;
 
             do
             {
@@ -522,9 +525,8 @@ namespace Shared.Util
                     {
                         return iTmp;
                     }
-                    // pos advances by the found index plus one, not to it, which can skip later
-                    // occurrences.
-                    pos += posIndex;
+                    // The next search starts just after this occurrence.
+                    pos = posIndex;
                     pos++;
                     continue;
                 }
@@ -717,9 +719,9 @@ namespace Shared.Util
                 return s;
             string temp = string.Empty;
 
-            // s1 is used as a regex pattern, so characters like '.' or '(' in the prefix change
-            // the count or make it throw.
-            int ICount = System.Text.RegularExpressions.Regex.Matches(s, s1).Count;
+            // s1 is matched as plain text, so characters like '.' or '(' in the prefix stand for
+            // themselves.
+            int ICount = System.Text.RegularExpressions.Regex.Matches(s, System.Text.RegularExpressions.Regex.Escape(s1)).Count;
             if (ICount <= 1)
                 return s;
 
