@@ -79,6 +79,8 @@ namespace RalreLor.helper
                 P.StandardInput.WriteLine("exit");
 
                 string strInfo = P.StandardOutput.ReadToEnd();
+                P.WaitForExit();
+                P.Close();
                 // Empty lines are dropped, so the index below counts only non-empty lines.
                 string[] strInfos = strInfo.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
                 //获取第三行安装ID的信息
