@@ -84,12 +84,12 @@ namespace RalreLor
                     int diameter = DTTransformation.GetDeviceResolution(deviceType);
                     // Width is the column count and height the row count, as the labels show. The
                     // combo boxes accept typed text.
-                    if (!int.TryParse(width, out _) || !int.TryParse(height, out _))
+                    if (!int.TryParse(width, out int columns) || !int.TryParse(height, out int rows))
                     {
                         MessageBox.Show(BaseData.sm.lang == 0 ? "Rows and columns must be whole numbers!" : "行数和列数必须是整数!");
                         return;
                     }
-                    smList.Add(SplitMain.CreateInstrance().GetSm(r.Next(10, 999), "split"+@devName, deviceType, Convert.ToInt32(width), Convert.ToInt32(height), diameter, first));
+                    smList.Add(SplitMain.CreateInstrance().GetSm(r.Next(10, 999), "split"+@devName, deviceType, columns, rows, diameter, first));
                 }
             }
             BaseData.smList = smList;

@@ -72,21 +72,20 @@ namespace RalreLor
         {
             // Every paint draws the grid and fills the marked cells; only a paint that follows a
             // mouse press goes on to toggle a cell.
-            e.Graphics.DrawRectangles(System.Drawing.Pens.Black, this.rects);
+            System.Drawing.Graphics g = e.Graphics;
+            g.DrawRectangles(System.Drawing.Pens.Black, this.rects);
             for (var i = 0; i < BaseData.sm.height; i++)
                 for (var j = 0; j < BaseData.sm.width; j++)
-                    if (s[i, j] == 1) e.Graphics.FillRectangle(System.Drawing.Brushes.Green, rects[i * BaseData.sm.width + j]);
+                    if (s[i, j] == 1) g.FillRectangle(System.Drawing.Brushes.Green, rects[i * BaseData.sm.width + j]);
             if (!this.MouseDownFlag) return;
             // Cleared before the dialog opens so the repaint it triggers does not toggle the same
             // cell again.
             this.MouseDownFlag = false;
-            System.Drawing.Graphics g = e.Graphics;
             bool isfor = false;
             for (var i = 0; i < BaseData.sm.height; i++)
             {
                 for (var j = 0; j < BaseData.sm.width; j++)
                 {
-                    g.DrawRectangles(System.Drawing.Pens.Black, this.rects);
                     // Only the slot of the cell the press hit equals fill.
                     if (rects[i * BaseData.sm.width + j] == fill)
                     {

@@ -404,18 +404,17 @@ namespace Shared.BLL
         {
             if (ac == null)
                 ac = new ACModel();
-            ac.model = mode;
-            if (ac.model == ACModel.Model.AUTO)
+            if (mode == ACModel.Model.AUTO)
             {
                 ac.model = mode;
                 ac.Index = 483;
             }
-            else if (ac.model == ACModel.Model.WET)
+            else if (mode == ACModel.Model.WET)
             {
                 ac.model = mode;
                 ac.Index = 484;
             }
-            else if (ac.model == ACModel.Model.WIND)
+            else if (mode == ACModel.Model.WIND)
             {
                 ac.model = mode;
                 switch (ac.speed)
