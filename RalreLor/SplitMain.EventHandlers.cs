@@ -75,16 +75,16 @@ namespace RalreLor
                         try
                         {
                             DirectoryInfo thisPath = new DirectoryInfo(path);
-                            foreach (FileInfo fileName in thisPath.GetFiles())
+                            foreach (FileInfo file in thisPath.GetFiles())
                             {
                                 // Only the mask file and the video named after this FileID are
                                 // removed from each device folder, for example 12.msk.json and
                                 // 12.mp4 when FileID is 12; the names are compared in lower case.
                                 string maskfileName = Model.FileID.ToString() + ".msk.json";
                                 string mediafileName = Model.FileID + ".mp4";
-                                if (fileName.Name.ToLower() == maskfileName || fileName.Name.ToLower() == mediafileName)
+                                if (file.Name.ToLower() == maskfileName || file.Name.ToLower() == mediafileName)
                                 {
-                                    File.Delete(fileName.FullName);  //删除该路径下文件  
+                                    File.Delete(file.FullName);  //删除该路径下文件  
                                 }
                             }
                         }
@@ -122,17 +122,16 @@ namespace RalreLor
             LoadMediaList();
 
             DirectoryInfo thisPath = new DirectoryInfo(Directorypath);
-            foreach (FileInfo fileName in thisPath.GetFiles())
+            foreach (FileInfo file in thisPath.GetFiles())
             {
-                // Holds the file extension, not a path.
-                string path = Path.GetExtension(fileName.FullName);
+                string extension = Path.GetExtension(file.FullName);
                 try
                 {
                     // Files ending in .md5 are kept but truncated to zero length instead of
                     // deleted, so the file itself still exists afterwards.
-                    if (path.ToUpper() == ".MD5")
+                    if (extension.ToUpper() == ".MD5")
                     {
-                        FileStream fs = File.Open(fileName.FullName, FileMode.OpenOrCreate, FileAccess.Write);
+                        FileStream fs = File.Open(file.FullName, FileMode.OpenOrCreate, FileAccess.Write);
                         //这个地方需要注意的是  将Stream设置为0 
                         fs.Seek(0, SeekOrigin.Begin);
                         // Truncating the stream to length zero removes the old contents; the seek
@@ -144,7 +143,7 @@ namespace RalreLor
                     }
                     else
                     {
-                        File.Delete(fileName.FullName);  //删除该路径下文件  
+                        File.Delete(file.FullName);  //删除该路径下文件  
                     }
                 }
                 catch (Exception ex)
@@ -198,11 +197,11 @@ namespace RalreLor
             DirectoryInfo thisPath = new DirectoryInfo(Directorypath);
             // Files are deleted one by one so a locked file does not stop the rest from being
             // removed.
-            foreach (FileInfo fileName in thisPath.GetFiles())
+            foreach (FileInfo file in thisPath.GetFiles())
             {
                 try
                 {
-                    File.Delete(fileName.FullName);  //删除该路径下文件  
+                    File.Delete(file.FullName);  //删除该路径下文件  
                 }
                 catch (Exception ex)
                 {
@@ -444,14 +443,12 @@ namespace RalreLor
             // take effect without a restart.
             BaseData.sm = XmlH.GetXmlNodel("root", "split");
             string ip = httpServer.GetLocalIP();
-            List<string> isipList = IpHelper.ipList;
             HashSet<string> hashSet = new HashSet<string>();
-            foreach (var value in isipList)
+            foreach (var value in IpHelper.ipList)
             {
                 // HashSet.Add returns false for a value already seen, so a duplicate in ipList
                 // means two hosts answered with the same address.
-                bool temp = hashSet.Add(value);
-                if (temp == false)
+                if (hashSet.Add(value) == false)
                 {
                     // Only a duplicate of this machine's own local IP sets IpAgain; duplicates of
                     // other addresses are ignored.
@@ -519,7 +516,7 @@ namespace RalreLor
             int width = 0;
             int height = 0;
             SolidBrush brush = new SolidBrush(Color.White);
-            SolidBrush bblackrush = new SolidBrush(Color.Black);
+            SolidBrush blackBrush = new SolidBrush(Color.Black);
             StringFormat sf2 = new StringFormat();
             sf2.Alignment = StringAlignment.Center;
             sf2.LineAlignment = StringAlignment.Center;
@@ -554,7 +551,7 @@ namespace RalreLor
                     Pen pen = new Pen(lancolor);
                     e.Graphics.DrawRectangle(pen, tabRect);
 
-                    e.Graphics.DrawString(tabControl1.TabPages[i].Text, tabControl1.Font, bblackrush, tabRect, sf2);
+                    e.Graphics.DrawString(tabControl1.TabPages[i].Text, tabControl1.Font, blackBrush, tabRect, sf2);
 
 
                 }
@@ -713,10 +710,8 @@ namespace RalreLor
         private void dataGridView1_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             DataGridView dataGridView = (DataGridView)sender;
-            int currentColumn = e.ColumnIndex;//列
-            int currentRow = e.RowIndex;//行
-            SelectDevice.CurrentColumn = currentColumn;
-            SelectDevice.CurrentRow = currentRow;
+            SelectDevice.CurrentColumn = e.ColumnIndex;//列
+            SelectDevice.CurrentRow = e.RowIndex;//行
             // The splice index comes from the grid's control name; for example dataGridView3 gives
             // 3, and any other name makes Convert.ToInt32 throw.
             SelectDevice.SpliceIndex = Convert.ToInt32(dataGridView.Name.Replace("dataGridView", string.Empty));
@@ -747,9 +742,7 @@ namespace RalreLor
 
             if (op.ShowDialog() == DialogResult.OK)
             {
-                string strFileName = op.FileName;
-
-                txt_FileName.Text = strFileName;
+                txt_FileName.Text = op.FileName;
             }
         }
 

@@ -457,7 +457,7 @@ namespace RalreLor
                         }
                         break;
                 }
-                pgb_Media.Value = Convert.ToInt32(ipos);
+                pgb_Media.Value = ipos;
                 // Cutting runs on this thread, so the label is painted now rather than after it.
                 lab_Prog.Refresh();
                 // Completion is judged on the clamped value, so if the bar's Maximum were below

@@ -313,8 +313,7 @@ namespace RalreLor
                         }
 
                     }
-                    string showDataStr = Encoding.UTF8.GetString(data, 0, dataLength);
-                    Console.WriteLine("从IP：" + (iep_send as IPEndPoint).Address.ToString() + ":" + (iep_send as IPEndPoint).Port.ToString() + "收到了数据：" + showDataStr);
+                    Console.WriteLine("从IP：" + (iep_send as IPEndPoint).Address.ToString() + ":" + (iep_send as IPEndPoint).Port.ToString() + "收到了数据：" + Encoding.UTF8.GetString(data, 0, dataLength));
                 }
                 catch
                 {
@@ -358,12 +357,12 @@ namespace RalreLor
                 {
                     return;
                 }
-                // Despite the name, this is the entry with the lowest FileID. sfList then keeps
+                // This is the entry with the lowest FileID. sfList then keeps
                 // the second-lowest at most, so it is non-empty only when Sfm holds at least two
                 // files.
-                SplitFileModel maxItem = BaseData.Sfm.OrderBy(x => x.FileID).First();
+                SplitFileModel firstItem = BaseData.Sfm.OrderBy(x => x.FileID).First();
                 List<SplitFileModel> sfList = BaseData.Sfm.OrderBy(x => x.FileID).Take(2).ToList(); ;
-                sfList.Remove(maxItem);
+                sfList.Remove(firstItem);
                 List<wsDeviceClient> list = wsDc.Where(x => x.Fs_Broadcast.IsSplit == true).ToList();
                 foreach (wsDeviceClient deviceClient in list)
                 {
@@ -379,9 +378,9 @@ namespace RalreLor
                         {
                             if (sfList.Count > 0)
                             {
-                                data = Encoding.Default.GetBytes("SET:PLAY:" + maxItem.FileID);
+                                data = Encoding.Default.GetBytes("SET:PLAY:" + firstItem.FileID);
                                 SsdpBroadcast.CreateInstrance().sock.SendTo(data, iep_send);
-                                Console.WriteLine("SEND SET: PLAY:" + maxItem.FileID);
+                                Console.WriteLine("SEND SET: PLAY:" + firstItem.FileID);
                             }
                         }
                     }
@@ -448,7 +447,7 @@ namespace RalreLor
                 if (CreateInstrance().rdb_single.Checked)
                     display_mode = 3;
             }
-            int vDiameter = 512;
+            int vRadius = 512;
             int vWidth = 1024;
             int vHeight = 1024;
 
@@ -464,7 +463,7 @@ namespace RalreLor
                 string directory = direct + "\\output";
                 // This is the radius of the round display, so a diameter of 1024 gives 512. vWidth
                 // and vHeight start at the full diameter and may be changed by ResolvingPower.
-                vDiameter = model.diameter / 2;
+                vRadius = model.diameter / 2;
 
                 vWidth = model.diameter;
                 vHeight = model.diameter;
@@ -472,10 +471,10 @@ namespace RalreLor
                 {
                     Directory.CreateDirectory(directory);
                 }
-                int pageSize = 0;
-                int pageCount = 0;
+                int spacing = 0;
+                int startPoint = 0;
 
-                merge.ResolvingPower(vDiameter, width, height, display_mode, ref vWidth, ref vHeight, ref pageSize, ref pageCount);
+                merge.ResolvingPower(vRadius, width, height, display_mode, ref vWidth, ref vHeight, ref spacing, ref startPoint);
 
                 string filePath_merge = directory + "\\file_" + fileId + "_Original.mp4";
                 try
@@ -516,16 +515,16 @@ namespace RalreLor
                 switch (display_mode)
                 {
                     case 1: //360内切屏
-                        CreateInstrance().InscribedVideoProcessing(fileId, x + 1, filePath, input_file, filePath_merge, vWidth, vHeight, model, display_mode, fileName, vType, playCount, residenceTime, directory, vDiameter, pageSize, pageCount);
+                        CreateInstrance().InscribedVideoProcessing(fileId, x + 1, filePath, input_file, filePath_merge, vWidth, vHeight, model, display_mode, fileName, vType, playCount, residenceTime, directory, vRadius, spacing, startPoint);
                         break;
                     case 2: //360外切屏
-                        CreateInstrance().CircumscribedVideoProcessing(fileId, x + 1, filePath, input_file, filePath_merge, vWidth, vHeight, model, display_mode, fileName, vType, playCount, residenceTime, directory, vDiameter, pageSize, pageCount);
+                        CreateInstrance().CircumscribedVideoProcessing(fileId, x + 1, filePath, input_file, filePath_merge, vWidth, vHeight, model, display_mode, fileName, vType, playCount, residenceTime, directory, vRadius, spacing, startPoint);
                         break;
                     case 3: //独屏
-                        CreateInstrance().IndependentVideoProcessing(fileId, x + 1, filePath, input_file, filePath_merge, vWidth, vHeight, model, display_mode, fileName, vType, playCount, residenceTime, directory, vDiameter, pageSize, pageCount);
+                        CreateInstrance().IndependentVideoProcessing(fileId, x + 1, filePath, input_file, filePath_merge, vWidth, vHeight, model, display_mode, fileName, vType, playCount, residenceTime, directory, vRadius, spacing, startPoint);
                         break;
                     case 4: //异形
-                        CreateInstrance().AsyVideoProcessing(fileId, x + 1, filePath, input_file, filePath_merge, vWidth, vHeight, model, display_mode, fileName, vType, playCount, residenceTime, directory, vDiameter, pageSize, pageCount);
+                        CreateInstrance().AsyVideoProcessing(fileId, x + 1, filePath, input_file, filePath_merge, vWidth, vHeight, model, display_mode, fileName, vType, playCount, residenceTime, directory, vRadius, spacing, startPoint);
                         break;
                 }
                 input_file.Close();
@@ -604,8 +603,7 @@ namespace RalreLor
         private void ThreadFun()
         {
             ///step 1 : 创建子线程启动窗口
-            MethodInvoker dele = new MethodInvoker(ShowProcessBar);
-            this.BeginInvoke(dele);
+            this.BeginInvoke(new MethodInvoker(ShowProcessBar));
             // Waits until ShowProcessBar has run on the UI thread and assigned myIncrease, which
             // the first Invoke below uses.
             while (myIncrease == null)
@@ -673,8 +671,7 @@ namespace RalreLor
 
             }
 
-            var list1 = wsDc.Where(x => x.Fs_Broadcast.IsSplit);
-            foreach (wsDeviceClient dev in list1)
+            foreach (wsDeviceClient dev in wsDc.Where(x => x.Fs_Broadcast.IsSplit))
             {
                 dev.Fs_Broadcast.IsReadyDown = true;
 
@@ -741,17 +738,17 @@ namespace RalreLor
 
                                 // Only files directly inside the folder are hashed. Nested folders
                                 // are not.
-                                foreach (FileInfo fff in dirInfo1.GetFiles())
+                                foreach (FileInfo fileInfo in dirInfo1.GetFiles())
                                 {
                                     try
                                     {
-                                        using (FileStream fileIn = File.Open(fff.FullName, FileMode.Open))
+                                        using (FileStream fileIn = File.Open(fileInfo.FullName, FileMode.Open))
                                         {
                                             string fileMd5 = BitConverter.ToString(new MD5CryptoServiceProvider().ComputeHash(fileIn)).Replace("-", "")
             .ToUpper();
                                             // Each line is 32 upper-case hex digits, two spaces,
                                             // then the path relative to the downloads folder.
-                                            sw.WriteLine(fileMd5 + "  /" + str + "/" + fff.Name);
+                                            sw.WriteLine(fileMd5 + "  /" + str + "/" + fileInfo.Name);
                                         }
                                     }
                                     catch (Exception ee)

@@ -202,8 +202,7 @@ namespace RalreLor
                     };
                     try
                     {
-                        Task[] varsy = syncTask;
-                        Task.WaitAll(varsy);
+                        Task.WaitAll(syncTask);
                     }
                     catch (Exception err)
                     {
@@ -406,8 +405,7 @@ namespace RalreLor
                     };
                     try
                     {
-                        Task[] varsy = syncTask;
-                        Task.WaitAll(varsy);
+                        Task.WaitAll(syncTask);
                     }
                     catch (Exception err)
                     {
@@ -656,9 +654,8 @@ namespace RalreLor
                 Console.WriteLine("SendBuf.Count=" + listMedia.Count());
                 if (listMedia != null && listMedia.Count() > 0)
                 {
-                    List<SendMediaModel> listM = listMedia;
                     // Iterate over a copy so items can be removed from listMedia inside the loop.
-                    foreach (var item in listM.ToList())
+                    foreach (var item in listMedia.ToList())
                     {
                         if (item != null)
                         {

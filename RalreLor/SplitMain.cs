@@ -321,17 +321,17 @@ namespace RalreLor
                 dgv.CellClick += new DataGridViewCellEventHandler(dataGridView1_CellClick);
                 dgv.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(dataGridView1_CellMouseDoubleClick);
 
-                TabPage dd = new TabPage();
-                dd.Name = "Page" + k;
+                TabPage page = new TabPage();
+                page.Name = "Page" + k;
                 // Tab captions follow the language of the current wall, where 0 is English and
                 // anything else is Chinese.
                 if (BaseData.sm.lang == 0)
-                    dd.Text = "Splice" + (k + 1);
+                    page.Text = "Splice" + (k + 1);
                 else
-                    dd.Text = "拼接" + (k + 1);
-                dd.TabIndex = k + 1;
-                dd.Controls.Add(dgv);
-                tbc_SpliceFrameWork.Controls.Add(dd);
+                    page.Text = "拼接" + (k + 1);
+                page.TabIndex = k + 1;
+                page.Controls.Add(dgv);
+                tbc_SpliceFrameWork.Controls.Add(page);
                 // Made now, so that a grid on a page not shown yet binds its rows at once and keeps
                 // the sizes and colours set below when the page is shown.
                 IntPtr gridHandle = dgv.Handle;
@@ -372,8 +372,8 @@ namespace RalreLor
                 // Cells are kept square by taking the smaller of the two fits; for a 4 by 2 wall,
                 // 550 / 4 = 137 and 400 / 2 = 200, so every cell is 137 pixels. A width or height
                 // of zero throws here.
-                int wC = (int)(width / sm.width);
-                int hC = (int)(height / sm.height);
+                int wC = width / sm.width;
+                int hC = height / sm.height;
                 if (hC < wC)
                     wC = hC;
                 for (int i = 0; i < sm.width && i < dgv.Columns.Count; i++)
@@ -401,8 +401,8 @@ namespace RalreLor
                 tbc_SpliceFrameWork.Height = sm.height * wC + 33;
                 // The tab control never shrinks below 550 pixels, so narrow walls still fill the
                 // area width.
-                if (tbc_SpliceFrameWork.Width < 550)
-                    tbc_SpliceFrameWork.Width = 550;
+                if (tbc_SpliceFrameWork.Width < width)
+                    tbc_SpliceFrameWork.Width = width;
             }
         }
 
