@@ -45,7 +45,7 @@ namespace RalreLor
             int y = 30;
             int t = 30;
             int count = 1;
-            Boolean l = false;
+            Boolean anyScreen = false;
 
             //有多少行×多少列,生成多少个控件
 
@@ -65,7 +65,7 @@ namespace RalreLor
                         // Cells with a blank serial get no row, so they are never submitted.
                         if (name != string.Empty)
                         {
-                            l = true;
+                            anyScreen = true;
 
                             Label lb = new Label();
 
@@ -140,7 +140,7 @@ namespace RalreLor
             // The Add button appears only if at least one screen produced a row. Because y has
             // already moved past the last row, the button sits below it, offset 300 px into the
             // column.
-            if (l)
+            if (anyScreen)
             {
                 ButtonEx btn_AddMedia = new ButtonEx();
                 btn_AddMedia.ControlState = ControlState.Normal;

@@ -88,8 +88,8 @@ namespace RalreLor
                     // is 414 + 586 = 1000, so the loop stops at rDiameter 293 with spacing 414.
                     spacing =(int)Math.Sqrt(2 * rDiameter * rDiameter);
                     var offSet = 2.8/(512.0 / rDiameter);
-                    var meraW = (splitData.width - 1) * spacing + rDiameter * 2;//拼接 媒体实际显示宽
-                    if (meraW <= cutWidth)
+                    var rowWidth = (splitData.width - 1) * spacing + rDiameter * 2;//拼接 媒体实际显示宽
+                    if (rowWidth <= cutWidth)
                     {
                         break;
                     }
@@ -197,8 +197,7 @@ namespace RalreLor
                     });
                     try
                     {
-                        Task[] t = tasks;
-                        Task.WaitAll(t);
+                        Task.WaitAll(tasks);
                         pgb_index++;
                     }
                     catch (Exception error)
@@ -255,8 +254,8 @@ namespace RalreLor
                     var offSet = 2.8 / (512.0 / rDiameter);
                     r =r+offSet;
                     spacing =(int) r;
-                    var meraW = (splitData.width - 1) * spacing + rDiameter * 2;//拼接 媒体实际显示宽
-                    if (meraW <= cutWidth)
+                    var rowWidth = (splitData.width - 1) * spacing + rDiameter * 2;//拼接 媒体实际显示宽
+                    if (rowWidth <= cutWidth)
                     {
                         break;
                     }
@@ -291,8 +290,8 @@ namespace RalreLor
                     double offSet = 2.8 / (512.0 / rDiameter);
                     r = r + offSet;
                     spacing = (int)r;
-                    var meraW = (splitData.width - 1) * spacing + rDiameter * 2;//拼接 媒体实际显示宽
-                    if (meraW <= cutWidth)
+                    var rowWidth = (splitData.width - 1) * spacing + rDiameter * 2;//拼接 媒体实际显示宽
+                    if (rowWidth <= cutWidth)
                     {
                         break;
                     }
@@ -373,8 +372,7 @@ namespace RalreLor
                     });
                     try
                     {
-                        Task[] t = tasks;
-                        Task.WaitAll(t);
+                        Task.WaitAll(tasks);
                         pgb_index++;
                     }
                     catch (Exception error)
@@ -478,8 +476,7 @@ namespace RalreLor
                     });
                     try
                     {
-                        Task[] t = tasks;
-                        Task.WaitAll(t);
+                        Task.WaitAll(tasks);
                         pgb_index++;
                     }
                     catch (Exception error)
@@ -796,8 +793,7 @@ namespace RalreLor
             dialog.Filter = ("媒体文件|*.jpg;*.png;*.gif;*.jpeg;*.bmp;*.mp4");
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                string abPath = dialog.FileName;
-                txt_FileName.Text = abPath;
+                txt_FileName.Text = dialog.FileName;
             }
         }
 

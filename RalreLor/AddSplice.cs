@@ -56,11 +56,11 @@ namespace RalreLor
            int  devicewidthCount = Convert.ToInt32(txt_DeviceWidthCount.Text.Trim());
            int  deviceheightCount = Convert.ToInt32(txt_DeviceHeightCount.Text.Trim());
             // Only "X3" maps to 69; every other model, including an empty selection, maps to 50.
-            int devicewidth = (ddr_DeviceType.Text.Trim() == "X3" ?  69 : 50);
+            int deviceDiameter = (ddr_DeviceType.Text.Trim() == "X3" ?  69 : 50);
             bool first = cbx_first.Checked;
             Random r = new Random();
             // The id is random in 10..998, so two successive layouts can share an id.
-            SplitMain.CreateInstrance().InitSm(r.Next(10,999), "split1", devicewidthCount, deviceheightCount, devicewidth,first);
+            SplitMain.CreateInstrance().InitSm(r.Next(10,999), "split1", devicewidthCount, deviceheightCount, deviceDiameter,first);
             // Must run after InitSm so the freshly built BaseData.sm is what gets saved.
             RalreLor.DB.BaseData.UpdateSplitData(RalreLor.DB.BaseData.sm);
             //修改时，初始化wsDc数据

@@ -211,11 +211,9 @@ namespace RalreLor
 
         private void dataGridView1_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            int colIndex = e.ColumnIndex;
-            int rowIndex = e.RowIndex;
             //将被点击到的表格的行和列值放在静态类中共配置使用
-            SelectDevice.CurrentColumn = colIndex;
-            SelectDevice.CurrentRow = rowIndex;
+            SelectDevice.CurrentColumn = e.ColumnIndex;
+            SelectDevice.CurrentRow = e.RowIndex;
             //获取设备信息
             string sn = dataGridView1[e.ColumnIndex, e.RowIndex].Value.ToString();
             SelectDevice sd = new SelectDevice();
@@ -351,8 +349,7 @@ namespace RalreLor
                 // Empty cells and "0" select no screen, so no command goes to one picked before.
                 if (CurrentCell != null && CurrentCell.Value != null && CurrentCell.Value.ToString() != "" && CurrentCell.Value.ToString() != "0")
                 {
-                    string strValue = CurrentCell.Value.ToString().Trim();
-                    CurrentSn = strValue;
+                    CurrentSn = CurrentCell.Value.ToString().Trim();
                     // Commands to this screen carry its id.
                     CurrentDevId = BaseData.sm.items[e.RowIndex, e.ColumnIndex].id;
                 }
@@ -522,12 +519,12 @@ namespace RalreLor
                                 model.properties.main_ip = dc.WsSocket.ip;
                                 // A screen without an open socket is skipped. buseful turns false
                                 // only when SendMessage returns false.
-                                wsDeviceClient bm = SplitMain.wsDc.Where(x => x.Sn == BaseData.sm.items[i, j].sn && x.WsSocket?.State() == WebSocketState.Open).FirstOrDefault();
-                                if (bm != null)
+                                wsDeviceClient client = SplitMain.wsDc.Where(x => x.Sn == BaseData.sm.items[i, j].sn && x.WsSocket?.State() == WebSocketState.Open).FirstOrDefault();
+                                if (client != null)
                                 {
                                     // Each message takes the next send index of the connection it goes out on.
-                                    model.order = bm.WsSocket.GetSendIndex();
-                                    bool bs = bm.WsSocket.SendMessage(JsonConvert.SerializeObject(model));
+                                    model.order = client.WsSocket.GetSendIndex();
+                                    bool bs = client.WsSocket.SendMessage(JsonConvert.SerializeObject(model));
                                     if (bs == false) buseful = false;
                                 }
                                 Task.Delay(200).Wait();
@@ -568,7 +565,7 @@ namespace RalreLor
         private void radioButton1_CheckedChanged(object sender, EventArgs e)
         {
             if (!radioButton1.Checked) return;
-            int s = 7;
+            int brightness = 7;
             control_message model = new control_message();
             model.cmd = eMqCmd.wsDevControl;
             model.pack_count = 1;
@@ -598,7 +595,7 @@ namespace RalreLor
                                     model.properties = new fs_control()
                                     {
                                         adjustment_value = 0,
-                                        brightness_value = s,
+                                        brightness_value = brightness,
                                         file_id = 0,
                                         id = dc.Id.ToString(),
                                         type = 1,
@@ -618,7 +615,7 @@ namespace RalreLor
         private void radioButton2_CheckedChanged(object sender, EventArgs e)
         {
             if (!radioButton2.Checked) return;
-            int s = 15;
+            int brightness = 15;
             control_message model = new control_message();
             model.cmd = eMqCmd.wsDevControl;
             model.pack_count = 1;
@@ -646,7 +643,7 @@ namespace RalreLor
                                     model.properties = new fs_control()
                                     {
                                         adjustment_value = 0,
-                                        brightness_value = s,
+                                        brightness_value = brightness,
                                         file_id = 0,
                                         id = dc.Id.ToString(),
                                         type = 1,
@@ -670,7 +667,7 @@ namespace RalreLor
             //获取当前设置好的拼接方案
             SplitModel sm = BaseData.sm;
             //循环当前设置好的拼接方案的文件列表
-            foreach (var ss in BaseData.Sfm)
+            foreach (var file in BaseData.Sfm)
             {
                 //循环每一行的设备
                 for (int i = 0; i < BaseData.sm.height; i++)
@@ -702,19 +699,19 @@ namespace RalreLor
                                 model.source = 0;
                                 model.version_code = 1;
                                 fs_file_transfer properties = new fs_file_transfer();
-                                properties.display_mode = ss.DisplayMode;
-                                properties.file_id = ss.FileID;
-                                properties.file_name = ss.FileName;
-                                properties.file_type = ss.FileType;
+                                properties.display_mode = file.DisplayMode;
+                                properties.file_id = file.FileID;
+                                properties.file_name = file.FileName;
+                                properties.file_type = file.FileType;
                                 properties.id = BaseData.sm.items[i, j].id.ToString();
                                 // Level and position depend on each file's display mode as well as
                                 // the screen's 1-based row and column, so they are worked out per
                                 // file and per screen.
-                                properties.level = merge.GetLevel(ss.DisplayMode, i + 1, j + 1, sm);
+                                properties.level = merge.GetLevel(file.DisplayMode, i + 1, j + 1, sm);
                                 properties.pack_number = 0;
                                 properties.play_count = 0;
-                                properties.position = merge.GetPosition(ss.DisplayMode, i + 1, j + 1, sm);
-                                properties.residence_time = ss.ResidenceTime;
+                                properties.position = merge.GetPosition(file.DisplayMode, i + 1, j + 1, sm);
+                                properties.residence_time = file.ResidenceTime;
                                 properties.type = 1;
                                 model.properties = properties;
                                 //发送消息对象

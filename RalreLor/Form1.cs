@@ -22,7 +22,7 @@ namespace RalreLor
         Rectangle[] rects;
 
         //标记数组选中
-        int[,] s;
+        int[,] marks;
 
         /// <summary>
         /// The rectangle last hit by a mouse press; OnPaint matches it against rects to find the
@@ -47,7 +47,7 @@ namespace RalreLor
             //获取拼接数据
             BaseData.sm = xm.GetXmlNodel("root", "split");
             rects = new Rectangle[BaseData.sm.height * BaseData.sm.width];
-            s = new int[BaseData.sm.height, BaseData.sm.width];
+            marks = new int[BaseData.sm.height, BaseData.sm.width];
             for (var i = 0; i < BaseData.sm.height; i++)
             {
                 for (var j = 0; j < BaseData.sm.width; j++)
@@ -76,12 +76,12 @@ namespace RalreLor
             g.DrawRectangles(System.Drawing.Pens.Black, this.rects);
             for (var i = 0; i < BaseData.sm.height; i++)
                 for (var j = 0; j < BaseData.sm.width; j++)
-                    if (s[i, j] == 1) g.FillRectangle(System.Drawing.Brushes.Green, rects[i * BaseData.sm.width + j]);
+                    if (marks[i, j] == 1) g.FillRectangle(System.Drawing.Brushes.Green, rects[i * BaseData.sm.width + j]);
             if (!this.MouseDownFlag) return;
             // Cleared before the dialog opens so the repaint it triggers does not toggle the same
             // cell again.
             this.MouseDownFlag = false;
-            bool isfor = false;
+            bool found = false;
             for (var i = 0; i < BaseData.sm.height; i++)
             {
                 for (var j = 0; j < BaseData.sm.width; j++)
@@ -89,26 +89,26 @@ namespace RalreLor
                     // Only the slot of the cell the press hit equals fill.
                     if (rects[i * BaseData.sm.width + j] == fill)
                     {
-                        if (s[i,j]==0)
+                        if (marks[i,j]==0)
                         {
                             // First click marks the cell and opens the device dialog; a second
                             // click clears the mark without a dialog.
-                            s[i, j] = 1;
+                            marks[i, j] = 1;
                             //弹出修改当前机子的页面
-                            using (SelectDevice vr = new SelectDevice())
-                                vr.ShowDialog();
+                            using (SelectDevice dialog = new SelectDevice())
+                                dialog.ShowDialog();
                         }
                         else
                         {
-                            s[i, j] = 0;
+                            marks[i, j] = 0;
                         }
                         // Paints the new mark.
                         this.Invalidate();
 
-                        isfor = true;
+                        found = true;
                         break;
                     }
-                    if (isfor)
+                    if (found)
                     {
                         break;
                     }

@@ -67,7 +67,7 @@ namespace RalreLor
                 // returns the message instead of a path.
                 DateTime d = Convert.ToDateTime(realTime);
                 // Whole seconds only, e.g. "00:01:30" gives 0*3600 + 1*60 + 30 = 90.
-                time = Convert.ToInt32(d.Hour) * 3600 + Convert.ToInt32(d.Minute) * 60 + Convert.ToInt32(d.Second);
+                time = d.Hour * 3600 + d.Minute * 60 + d.Second;
             }
             catch (Exception ex)
             {
@@ -174,7 +174,7 @@ namespace RalreLor
             while (ffmpeg.av_read_frame(src_fmt_ctx, &pkt) >= 0)
             {
 
-                AVStream* inStream = (AVStream*)src_fmt_ctx->streams[pkt.stream_index];
+                AVStream* inStream = src_fmt_ctx->streams[pkt.stream_index];
 
                 // Packets from streams that are neither video nor audio are released without being
                 // decoded.
@@ -363,8 +363,8 @@ namespace RalreLor
             inputs->filter_ctx = bufferSinkContext;
             inputs->pad_idx = 0;
             inputs->next = null;
-            string scaleSpec = "crop=" + whxy;
-            if (ffmpeg.avfilter_graph_parse_ptr(filterGraph, scaleSpec, &inputs, &outputs, null) < 0 || ffmpeg.avfilter_graph_config(filterGraph, null) < 0)
+            string cropSpec = "crop=" + whxy;
+            if (ffmpeg.avfilter_graph_parse_ptr(filterGraph, cropSpec, &inputs, &outputs, null) < 0 || ffmpeg.avfilter_graph_config(filterGraph, null) < 0)
             {
                 ffmpeg.avfilter_inout_free(&inputs);
                 ffmpeg.avfilter_inout_free(&outputs);
@@ -395,7 +395,7 @@ namespace RalreLor
             while (ffmpeg.av_read_frame(src_fmt_ctx, &pkt) >= 0)
             {
 
-                AVStream* inStream = (AVStream*)src_fmt_ctx->streams[pkt.stream_index];
+                AVStream* inStream = src_fmt_ctx->streams[pkt.stream_index];
 
                 if (inStream->codecpar->codec_type == AVMediaType.AVMEDIA_TYPE_VIDEO)
                 {
@@ -514,7 +514,7 @@ namespace RalreLor
             while (ffmpeg.av_read_frame(src_fmt_ctx, &pkt) >= 0)
             {
 
-                AVStream* inStream = (AVStream*)src_fmt_ctx->streams[pkt.stream_index];
+                AVStream* inStream = src_fmt_ctx->streams[pkt.stream_index];
 
                 if (inStream->codecpar->codec_type == AVMediaType.AVMEDIA_TYPE_VIDEO)
                 {
@@ -627,18 +627,18 @@ namespace RalreLor
             string args = $"video_size={inputFrame->width}x{inputFrame->height}:pix_fmt={inputFrame->format}:time_base=1/1";
             ffmpeg.avfilter_graph_create_filter(&bufferSrcContext, bufferSrc, "in", args, null, filterGraph);
 
-            AVFilterContext* scaleContext;
+            AVFilterContext* padContext;
             AVFilter* pad = ffmpeg.avfilter_get_by_name("pad");
-            string scaleSpec = $"{targetWidth}:{targetHeight}:{startW}:{startH}:black";
-            ffmpeg.avfilter_graph_create_filter(&scaleContext, pad, "pad", scaleSpec, null, filterGraph);
+            string padSpec = $"{targetWidth}:{targetHeight}:{startW}:{startH}:black";
+            ffmpeg.avfilter_graph_create_filter(&padContext, pad, "pad", padSpec, null, filterGraph);
             AVFilterContext* bufferSinkContext;
             AVFilter* bufferSink = ffmpeg.avfilter_get_by_name("buffersink");
             ffmpeg.avfilter_graph_create_filter(&bufferSinkContext, bufferSink, "out", null, null, filterGraph);
 
             // Source, pad and sink are linked directly, so no format conversion sits between them.
             // The encoder gets whatever pixel format the decoder produced.
-            ffmpeg.avfilter_link(bufferSrcContext, 0, scaleContext, 0);
-            ffmpeg.avfilter_link(scaleContext, 0, bufferSinkContext, 0);
+            ffmpeg.avfilter_link(bufferSrcContext, 0, padContext, 0);
+            ffmpeg.avfilter_link(padContext, 0, bufferSinkContext, 0);
 
             ffmpeg.avfilter_graph_config(filterGraph, null);
             ffmpeg.av_buffersrc_add_frame(bufferSrcContext, inputFrame);

@@ -14,9 +14,9 @@ namespace RalreLor
         /// </summary>
         public static void StartHttpServer()
         {
-            string getUrl = "http://" + GetLocalIP()+":8080/";
-            MonoFileServer testDig = new MonoFileServer();
-            testDig.DebugListener(getUrl);
+            string getUrl = "http://" + GetLocalIP()+":" + HttpProvider.Port + "/";
+            MonoFileServer server = new MonoFileServer();
+            server.DebugListener(getUrl);
         }
         /// <summary>
         /// Returns the first IPv4 address in the host's DNS entry. It returns "" when there is none

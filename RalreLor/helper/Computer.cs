@@ -84,8 +84,7 @@ namespace RalreLor.helper
                 // Empty lines are dropped, so the index below counts only non-empty lines.
                 string[] strInfos = strInfo.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
                 //获取第三行安装ID的信息
-                string strsid = strInfos[2].Split(':')[1].Trim();
-                sid = strsid;
+                sid = strInfos[2].Split(':')[1].Trim();
                 return sid;
             }
             catch (Exception)

@@ -7,15 +7,15 @@ namespace RalreLor.model
     public static class merge
     {
         /// <summary>
-        /// 拼接墙原生画布: 相邻圆心间距 a = sqrt(2r²) + 2.8/(512/r) (同内切处理), 画布 = (n-1)*a + 2r.
-        /// 独屏/异形(模式3、4)每台显示整幅, 间距 0, 画布即一台 2r. b 为裁剪起点, 第一台从原点裁起.
+        /// 拼接墙原生画布: 相邻圆心间距 spacing = sqrt(2r²) + 2.8/(512/r) (同内切处理), 画布 = (n-1)*spacing + 2r.
+        /// 独屏/异形(模式3、4)每台显示整幅, 间距 0, 画布即一台 2r. startPoint 为裁剪起点, 第一台从原点裁起.
         /// </summary>
-        public static void ResolvingPower(int radius, int cols, int rows, int displayMode, ref int width, ref int height, ref int a, ref int b)
+        public static void ResolvingPower(int radius, int cols, int rows, int displayMode, ref int width, ref int height, ref int spacing, ref int startPoint)
         {
-            a = displayMode > 2 ? 0 : (int)Math.Sqrt(2 * radius * radius) + (int)(2.8 / (512.0 / radius));
-            width = (cols - 1) * a + radius * 2;
-            height = (rows - 1) * a + radius * 2;
-            b = 0;
+            spacing = displayMode > 2 ? 0 : (int)Math.Sqrt(2 * radius * radius) + (int)(2.8 / (512.0 / radius));
+            width = (cols - 1) * spacing + radius * 2;
+            height = (rows - 1) * spacing + radius * 2;
+            startPoint = 0;
         }
 
         /// <summary>

@@ -167,14 +167,14 @@ namespace RalreLor.socket
                                     break;
                             }
 
-                            int ts = 0;
+                            int tileCount = 0;
                             foreach (SplitModel item in DB.BaseData.smList)
                             {
-                                ts += (item.width * item.height);
+                                tileCount += (item.width * item.height);
                             }
-                            double ratio = 100 * (ts - queueBroadCount);
+                            double ratio = 100 * (tileCount - queueBroadCount);
 
-                            SplitMain.CreateInstrance().SetTextMessage(4, Convert.ToInt32(ratio / ts));
+                            SplitMain.CreateInstrance().SetTextMessage(4, Convert.ToInt32(ratio / tileCount));
                         }
                         else
                         {
@@ -201,7 +201,7 @@ namespace RalreLor.socket
                     try
                     {
                         byte[] buffer = Encoding.Default.GetBytes("SSDP:BROADCAST2");
-                        IPEndPoint iep = new IPEndPoint(BroadcastAddress, 28990);
+                        IPEndPoint iep = new IPEndPoint(BroadcastAddress, port);
                         int result = sockSsdp.SendTo(buffer, iep);
                         //loger文件夹
                         string path = Directory.GetCurrentDirectory() + "\\log\\" + DateTime.Now.Year.ToString() + DateTime.Now.Month + DateTime.Now.Day;
@@ -231,7 +231,7 @@ namespace RalreLor.socket
         {
             while (true)
             {
-                EndPoint ep = new IPEndPoint(IPAddress.Any, 28990);
+                EndPoint ep = new IPEndPoint(IPAddress.Any, port);
 
                 try
                 {
@@ -505,7 +505,7 @@ namespace RalreLor.socket
             try
             {
                 sockSsdp = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-                iep = new IPEndPoint(BroadcastAddress, 28990);
+                iep = new IPEndPoint(BroadcastAddress, port);
                 sockSsdp.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
             }
             catch (Exception ex)
@@ -519,7 +519,7 @@ namespace RalreLor.socket
             try
             {
                 sock = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-                sock.Bind(new IPEndPoint(IPAddress.Parse("0.0.0.0"), 28990));
+                sock.Bind(new IPEndPoint(IPAddress.Parse("0.0.0.0"), port));
 
             }
             catch (Exception ex)
