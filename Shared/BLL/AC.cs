@@ -248,18 +248,18 @@ namespace Shared.BLL
                 // plus direction, plus 3. For example, index 100 gives code 97, so temp 3, model
                 // 0, speed 0 and direction 1.
                 int code = index - 3;
-                int _pow2_5 = code / 32;
+                int tempValue = code / 32;
                 // The model digit is worth only 16 and is divided by 16, so it is taken as a
                 // single bit. That means only model enum values 0 and 1 round-trip through this
                 // formula.
-                int _pow2_4 = (code - _pow2_5 * 32) / 16;
-                int _pow2_3 = (code - _pow2_5 * 32 - _pow2_4 * 16) / 4;
-                int _pow2_2 = ((code - _pow2_5 * 32 - _pow2_4 * 16 - _pow2_3 * 4));
+                int modelValue = (code - tempValue * 32) / 16;
+                int speedValue = (code - tempValue * 32 - modelValue * 16) / 4;
+                int directionValue = ((code - tempValue * 32 - modelValue * 16 - speedValue * 4));
                 ac.stats = ACModel.Stats.NONE;
-                ac.temp = (ACModel.Temp)_pow2_5;
-                ac.model = (ACModel.Model)_pow2_4;
-                ac.speed = (ACModel.Speed)_pow2_3;
-                ac.direction = (ACModel.Direction)_pow2_2;
+                ac.temp = (ACModel.Temp)tempValue;
+                ac.model = (ACModel.Model)modelValue;
+                ac.speed = (ACModel.Speed)speedValue;
+                ac.direction = (ACModel.Direction)directionValue;
             }
             Console.WriteLine("Index=" + index + " stats:" + ac.stats + " temp:" + ac.temp + " model:" + ac.model + " speed:" + ac.speed + " direction:" + ac.direction);
             return ac;

@@ -47,8 +47,7 @@ namespace Shared.Models
 		{
 			DeviceTypeName = DeviceTypeName.ToUpper();
 			int result = 0;
-			string text = DeviceTypeName;
-			switch (text)
+			switch (DeviceTypeName)
 			{
 			case "S6L":
 				result = 124;

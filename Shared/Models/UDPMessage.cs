@@ -48,8 +48,8 @@ namespace Shared.Models
 
 		public virtual byte[] ToByte()
 		{
-			head.Head1 = 250;
-			head.Head2 = 240;
+			head.Head1 = HEAD1;
+			head.Head2 = HEAD2;
 			return new List<byte>
 			{
 				head.Head1,
@@ -66,12 +66,12 @@ namespace Shared.Models
 			{
 				int num = 0;
 				head.cmd = eMsgCmd.HeatBeat;
-				if (buf.Length >= 13)
+				if (buf.Length >= headSize)
 				{
 					head.Head1 = buf[num];
-					if (head.Head1 != 250)
+					if (head.Head1 != HEAD1)
 					{
-						head.Head1 = 250;
+						head.Head1 = HEAD1;
 					}
 					num++;
 					head.Head2 = buf[num];
@@ -96,7 +96,7 @@ namespace Shared.Models
 			List<byte> list = new List<byte>();
 			tail.Sum = orderIndex;
 			list.Add(tail.Sum);
-			list.Add(254);
+			list.Add(TAIL);
 			r.AddRange(list);
 			head.Length = (ushort)r.Count<byte>();
 			r[2] = System.Convert.ToByte((int)head.Length % 256);

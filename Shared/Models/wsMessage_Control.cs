@@ -48,7 +48,7 @@ namespace Shared.Models
 			base.FromByte(buf);
 			int num = headSize;
 			// Alt is what Length leaves after the head, the 11 bytes of fields and the 2-byte tail.
-			int num2 = (int)head.Length - headSize - 13;
+			int altLength = (int)head.Length - headSize - 13;
 			Type = buf[num];
 			num++;
 			id = System.BitConverter.ToInt32(buf, num);
@@ -57,13 +57,13 @@ namespace Shared.Models
 			num++;
 			Para = System.BitConverter.ToInt32(buf, num);
 			num += 4;
-			if (num2 > buf.Length - num)
+			if (altLength > buf.Length - num)
 			{
-				num2 = buf.Length - num;
+				altLength = buf.Length - num;
 			}
-			if (num2 >= 0)
+			if (altLength >= 0)
 			{
-				Alt = new byte[num2];
+				Alt = new byte[altLength];
 				System.Array.Copy(buf, num, Alt, 0, Alt.Length);
 				num += Alt.Length;
 			}

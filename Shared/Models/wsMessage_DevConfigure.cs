@@ -10,7 +10,7 @@ namespace Shared.Models
     {
         public int id;  //如果是server发给broker的id=0, 如果是broker发server的，id=devid
         public byte[] Data;
-        public byte Tail = 0xFE;
+        public byte Tail = TAIL;
         public byte Sum;                        //校验，暂时为0
 
         public override byte[] ToByte() { return ToByte(true); }

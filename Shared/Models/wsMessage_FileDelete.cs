@@ -12,7 +12,7 @@ namespace Shared.Models
     {
         public int id;      //从web传来的时候，id为 FileListTableID。 回应web的时候，id=0
         public int FileID;
-        public byte Tail = 0xFE;
+        public byte Tail = TAIL;
         public byte Sum;
 
         /// <summary>

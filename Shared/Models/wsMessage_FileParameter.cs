@@ -21,7 +21,7 @@ namespace Shared.Models
         //场景计划更改名称类型:0x05，文件参数类型 0x06
         public byte[] Data;
         public byte OrderIndex;
-        public byte Tail = 0xFE;
+        public byte Tail = TAIL;
         public byte Sum;
 
         public override byte[] ToByte()

@@ -35,8 +35,7 @@ namespace Shared.Util
         /// </summary>
         public static string GetCiphertext(string sn,int deviceType)
         {
-            string str = GetStrMd5_32X("htss" + sn + deviceType);
-            return str;
+            return GetStrMd5_32X("htss" + sn + deviceType);
         }
 
     }

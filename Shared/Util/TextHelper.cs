@@ -337,8 +337,8 @@ namespace Shared.Util
             if (s.IsNullOrEmpty() || d.IsNullOrEmpty())
                 return false;
 
-            s = ToDBC(((System.String)s).Replace("-", "").Replace("/", "").Replace("_", "")).ToUpper();
-            d = ToDBC(((System.String)d).Replace("-", "").Replace("/", "").Replace("_", "")).ToUpper();
+            s = ToDBC(s.Replace("-", "").Replace("/", "").Replace("_", "")).ToUpper();
+            d = ToDBC(d.Replace("-", "").Replace("/", "").Replace("_", "")).ToUpper();
             if (s == d || s.Contains(d))
                 return true;
             return false;
@@ -349,8 +349,8 @@ namespace Shared.Util
             if (s.IsNullOrEmpty() || d.IsNullOrEmpty())
                 return false;
 
-            s = ToDBC(((System.String)s).Replace("-", "").Replace("/", "").Replace("_", "")).ToUpper();
-            d = ToDBC(((System.String)d).Replace("-", "").Replace("/", "").Replace("_", "")).ToUpper();
+            s = ToDBC(s.Replace("-", "").Replace("/", "").Replace("_", "")).ToUpper();
+            d = ToDBC(d.Replace("-", "").Replace("/", "").Replace("_", "")).ToUpper();
             // Same rule as MatchingMaterialPurchase, but a key of exactly "IC" counts only on an
             // exact match, since it occurs inside too many names.
             if (s == d || (s.Contains(d) && d!="IC"))
@@ -364,7 +364,7 @@ namespace Shared.Util
                 return false;
 
             string temps = ToDBC((s.ObjToStr())).ToUpper();
-            string tempd = ToDBC((((System.String)d).ObjToStr())).ToUpper();
+            string tempd = ToDBC((d.ObjToStr())).ToUpper();
             // The first pass keeps the separators. A containment hit here wins even for numeric
             // names.
             if (temps.Contains(tempd))
@@ -403,7 +403,7 @@ namespace Shared.Util
                 return false;
 
             string temps = ToDBC((s.ObjToStr())).ToUpper();
-            string tempd = ToDBC((((System.String)d).ObjToStr())).ToUpper();
+            string tempd = ToDBC((d.ObjToStr())).ToUpper();
 
             int startIndex = 0;
             int index = 0;
@@ -490,7 +490,7 @@ namespace Shared.Util
                 if (int.TryParse(temp, out iTmp))
                 {
 
-                    tempsp = (string)temp + tempsp;
+                    tempsp = temp + tempsp;
                 }
                 else
                 {
