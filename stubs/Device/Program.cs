@@ -1,5 +1,5 @@
 // Stand-in for the holographic fan device (one process per fan). It is not the device's firmware:
-// it only speaks the UDP protocol the program uses (shared/NOTES.md "UDP protocol"). It says hello
+// it only speaks the UDP protocol the program uses (RalreLor/socket/SsdpBroadcast.cs). It says hello
 // to the program every 3 s, joins, keeps its play mode, reports the on/off periods given on its
 // command line, fetches its files over HTTP on DOWNLOAD:<port>, deletes them on CMD:DELETE, and
 // prints every datagram it gets.
