@@ -591,7 +591,7 @@ namespace RalreLor
                                 if (dc != null && dc.WsSocket != null)
                                 {
                                     // Here the id comes from the client's own Id, whereas the
-                                    // angle commands use CurrentDevId.
+                                    // selected screen's angle commands use CurrentDevId.
                                     model.properties = new fs_control()
                                     {
                                         adjustment_value = 0,
