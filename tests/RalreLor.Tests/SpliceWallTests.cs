@@ -31,12 +31,11 @@ namespace RalreLor.Tests
                     Find(add, "tbWidth2").Text = "x"; Find(add, "tbHeight2").Text = "3";
                 });
                 // A column count that is no number is refused and the walls stay as they were.
-                Assert.Contains("whole numbers", Generate(add));
+                Form asked = Generate(add);
+                Assert.Contains("whole numbers", Ui.OnDialog(null, add, asked));
                 Assert.Equal(new[] { "split1", "split2" }, BaseData.smList.Select(w => w.name));
                 Ui.Run(() => Find(add, "tbWidth2").Text = "1");
-                Begin(() => ((Button)Find(add, "btn_DeviceCount")).PerformClick());
-                Form ask = Ui.WaitFor(f => f.Text == "Create a patchwork");
-                Ui.Run(() => ask.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
+                Generate(add);
                 Assert.True(closed.WaitOne(5000));
 
                 List<SplitModel> read = new XmlHelper().GetXmlNodelList("root");
@@ -121,13 +120,13 @@ namespace RalreLor.Tests
 
         static Control Find(Form form, string name) => form.Controls.Find(name, true)[0];
 
-        /// <summary>Clicks Generate on the form, confirms, and returns the message that follows (closed).</summary>
-        static string Generate(Form add)
+        /// <summary>Clicks Generate on the form and confirms; returns the confirmation window.</summary>
+        static Form Generate(Form add)
         {
             Begin(() => ((Button)Find(add, "btn_DeviceCount")).PerformClick());
             Form ask = Ui.WaitFor(f => f.Text == "Create a patchwork");
             Ui.Run(() => ask.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
-            return Ui.OnDialog(null, add, ask);
+            return ask;
         }
 
         /// <summary>Starts an action on the UI thread (one that opens a modal window); set once it has returned.</summary>
